@@ -1,0 +1,11 @@
+namespace GSconsole
+{
+    public enum FileLogTyp
+    {
+        NULL,
+        Basic,
+        Advanced,
+        Expert,
+        Support
+    }
+}

@@ -1,0 +1,9 @@
+namespace GSconsole
+{
+    public enum ReportLogTyp
+    {
+        NULL,
+        Error,
+        Summery
+    }
+}

@@ -1,0 +1,10 @@
+namespace GSconsole
+{
+public enum TransferType
+    {
+        manual,
+        email,
+        ftp,
+        fileshare
+    }
+}

@@ -1,0 +1,11 @@
+namespace GSconsole
+{
+    public enum EventLogTyp
+    {
+        NULL,
+        Low,
+        Medium,
+        High,
+        Ultimate
+    }
+}

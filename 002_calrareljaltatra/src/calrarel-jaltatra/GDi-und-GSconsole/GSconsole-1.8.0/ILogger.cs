@@ -1,0 +1,13 @@
+using GSconsole;
+
+namespace GSconsole
+{
+    public interface ILogger
+    {
+    void NeueMeldung(LogEintrag meldung);
+    string GetTemp();
+    int GetErrorCounter();
+
+    string GetSummery();
+    }
+}

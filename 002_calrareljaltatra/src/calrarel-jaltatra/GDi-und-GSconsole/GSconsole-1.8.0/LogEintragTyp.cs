@@ -1,0 +1,14 @@
+namespace GSconsole
+{
+    public enum LogEintragTyp
+    {
+        Blank,
+        Error,
+        Warning,
+        Information,
+        DirectoryData,
+        ProcessData,
+        Summery,
+        Ultimate
+    }
+}

@@ -1,0 +1,8 @@
+namespace GSconsole
+{
+    public enum SelectOption
+    {
+        objects,
+        groupmembership
+    }
+}
