@@ -8,7 +8,6 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Drawing.Imaging;
 using System.ComponentModel;
-using System.DirectoryServices.ActiveDirectory;
 using System.Data;
 using System.Security.AccessControl;
 using System.Net.Mail;

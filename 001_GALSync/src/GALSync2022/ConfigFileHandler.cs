@@ -159,7 +159,7 @@ namespace GALSync
             this.saved = saved;
             try
             {
-                SavedEvent(this, EventArgs.Empty);
+                SavedEvent();
             }
             catch (Exception)
             {

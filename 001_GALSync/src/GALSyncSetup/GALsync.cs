@@ -934,7 +934,7 @@ namespace GALSync
 		private void chkLogEvent_CheckedChanged(object sender, System.EventArgs e)
 		{
 			configxmlsetup.setLogEvent(chkLogEvent.Checked);
-			if(!rbLogEventLow.Checked && !rbLogEventMedium.Checked && !rbLogEventHigh.Checked)
+			if(!rbLogEventLow.Checked && !rbLogEventMedium.Checked && !rbLogEventHigh.Checked && !rbLogEventUltimate.Checked)
 			{
 				rbLogEventLow.Checked = true;
 			}

@@ -4,7 +4,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Security.Principal;
 using Microsoft.Win32;
-using System.Management.Automation.Runspaces;
 using System.IO;
 using System.DirectoryServices;
 using System.Collections.Generic;
@@ -292,9 +291,6 @@ namespace GALSync
 
 
                     //logs
-                    chkLogEvent.Checked   = configxmlsetup.getLogEvent();
-                    chkLogFile.Checked    = configxmlsetup.getLogFile();
-                    chkLogReports.Checked = configxmlsetup.getLogReports();
                     //eventviewer
                     switch (configxmlsetup.getLogEventDetails().ToString())
                     {
@@ -363,6 +359,9 @@ namespace GALSync
                             rbLogReportsSummery.Checked = false;
                             break;
                     }
+                    chkLogEvent.Checked   = configxmlsetup.getLogEvent();
+                    chkLogFile.Checked    = configxmlsetup.getLogFile();
+                    chkLogReports.Checked = configxmlsetup.getLogReports();
                     txtLogReportsSmtp.Text = configxmlsetup.getSmtpConfiguration("/xmlconfig/log/smtp").To.ToString();
 
                 }

@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using System.DirectoryServices;
 using System.Security;
 using System.Security.Cryptography;
-using PushWithPolicy;
 using CheckedTreeView;
 using System.Diagnostics;
 using Microsoft.Win32;
@@ -266,7 +265,7 @@ namespace GALSync
                     {
                         if (File.Exists(keyFile))
                         {
-                            email.Attachments.Add(new Attachment(keyFile));
+                            email.Attachments.Add(new System.Net.Mail.Attachment(keyFile));
                         }
                     }
                     catch (Exception)
@@ -366,7 +365,6 @@ namespace GALSync
                 }
                 else
                 {
-                    Application.Exit();
                 }
             }
             else
@@ -378,7 +376,6 @@ namespace GALSync
                         process.Kill();
                         process = null;
                         MessageBox.Show("Process is killed.");
-                        Application.Exit();
                     }
                     catch (Exception ex)
                     {

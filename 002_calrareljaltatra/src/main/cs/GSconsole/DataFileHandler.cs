@@ -20,6 +20,7 @@ using System.Runtime.InteropServices;
 // ActiveX
 using ADODB;
 using System.Security.Principal;
+using GALSync;
 
 namespace GSconsole
 {
@@ -401,7 +402,7 @@ namespace GSconsole
 
                                     DateTime fileTime = Convert.ToDateTime(f.Name.Substring(startpos + 6, 2) + "."
                                         + f.Name.Substring(startpos + 4, 2) + "."
-                                        + f.Name.Substring(startpos, 4));
+                                        + f.Name.Substring(startpos, 4), System.Globalization.CultureInfo.GetCultureInfo("de-DE"));
                                     TimeSpan fileAge = DateTime.Now - fileTime;
                                     int deleteAge = Convert.ToInt32(getLogFileDays());
                                     if (fileAge.Days > deleteAge)
@@ -1110,17 +1111,17 @@ namespace GSconsole
                         {
                             // update attribute
                             if (!editObject.Properties[PropertyName].Value.ToString().Equals(
-                                child.Attributes[PropertyName].Value.ToString()))
+                                modifyProperty(child, PropertyName)))
                             {
                                 Logger.Log(LogEintragTyp.DirectoryData, 63, rm.GetString("edit") + " " + PropertyName + " " + rm.GetString("attribute") + " " + editObject.Properties[PropertyName].Value.ToString());
-                                editObject.Properties[PropertyName].Value = child.Attributes[PropertyName].Value;
+                                editObject.Properties[PropertyName].Value = modifyProperty(child, PropertyName);
                                 Logger.Log(LogEintragTyp.DirectoryData, 64, rm.GetString("newvalue") + " " + child.Attributes[PropertyName].Value);
                             }
                         }
                         else
                         {
                             // attribute hinzufügen
-                            editObject.Properties[PropertyName].Add(child.Attributes[PropertyName].Value);
+                            editObject.Properties[PropertyName].Add(modifyProperty(child, PropertyName));
                             Logger.Log(LogEintragTyp.DirectoryData, 65, rm.GetString("add") + " " + PropertyName + " " + rm.GetString("attribute") + " " + editObject.Properties[PropertyName].Value.ToString());
                         }
                     }

@@ -1,0 +1,378 @@
+extern alias gui;
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Security.Cryptography;
+using System.Text;
+using System.Windows.Forms;
+using gui::GALSync;
+using gui::SecureData;
+using Xunit;
+
+namespace GALsync.Tests
+{
+    /// <summary>Runs alone, after the parallel tests: message boxes are closed through the process-wide Application.OpenForms.</summary>
+    [CollectionDefinition("GUI", DisableParallelization = true)]
+    public class GuiCollection { }
+
+    /// <summary>The main window's jobs (issue 4), through FrmGALsync and its ConfigFileHandler, on the test's display.</summary>
+    [Collection("GUI")]
+    public class GuiTests
+    {
+        /// <summary>The main window on a fresh folder holding Profiles, Keys, Export and Import; GSconsole is bin/'s.
+        /// Under the test host Application.StartupPath is the host's folder, so the window's paths are pointed here.</summary>
+        private sealed class Gui : IDisposable
+        {
+            public readonly string Dir = Path.Combine(Path.GetTempPath(), "galsync-gui", Guid.NewGuid().ToString("N"));
+            public readonly FrmGALsync Form;
+            /// <summary>Captions of the message boxes shown since the window opened (each is closed, which answers No).</summary>
+            public readonly List<string> Boxes = new List<string>();
+            /// <summary>What the next file dialog returns.</summary>
+            public string PickFile;
+            private readonly Timer timer = new Timer { Interval = 100 };
+
+            /// <param name="profiles">"name:direction" of each profile to create</param>
+            public Gui(params string[] profiles)
+            {
+                Directory.CreateDirectory(Path.Combine(Dir, "Profiles"));
+                foreach (string p in profiles)
+                {
+                    string[] nd = p.Split(':');
+                    new ConfigFileHandler(Profile(nd[0]), true, Encoding.Unicode, nd[0], nd[1]).saveConfig();
+                }
+                timer.Tick += (s, e) => Answer();
+                timer.Start();
+                Form = new FrmGALsync();
+                Boxes.Clear();
+                Set("strGSconsolePath", Path.Combine(GSconsoleRunner.Bin, "GSconsole.exe"));
+                foreach (string folder in new[] { "Profiles", "Keys", "Export", "Import" })
+                {
+                    Set("strInitial" + folder, Path.Combine(Dir, folder));
+                }
+                Form.Show();
+                Application.DoEvents();
+            }
+
+            public string Profile(string name)
+            {
+                return Path.Combine(Dir, "Profiles", name + ".xml");
+            }
+
+            public string Xml(string name)
+            {
+                return File.ReadAllText(Profile(name));
+            }
+
+            private void Set(string field, object value)
+            {
+                typeof(FrmGALsync).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(Form, value);
+            }
+
+            public T Get<T>(string name) where T : Control
+            {
+                return (T)Form.Controls.Find(name, true).Single();
+            }
+
+            public void Click(string button)
+            {
+                Button b = Get<Button>(button);
+                Assert.True(b.Visible && b.Enabled, button + " can be clicked");
+                b.PerformClick();
+                Application.DoEvents();
+            }
+
+            /// <summary>Ticks the profile (or domain) named in column 1 (0) of a list view, as a click on its box does.</summary>
+            public void Choose(string listView, string text, int column = 1)
+            {
+                Get<ListView>(listView).Items.Cast<ListViewItem>().Single(i => i.SubItems[column].Text == text).Checked = true;
+                Application.DoEvents();
+            }
+
+            public static IEnumerable<Control> All(Control c)
+            {
+                return c.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(All(child)));
+            }
+
+            private void Answer()
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
+                {
+                    ComboBox name = All(f).OfType<ComboBox>().FirstOrDefault(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown);
+                    if (name != null && PickFile != null)
+                    {
+                        name.Text = PickFile;
+                        PickFile = null;
+                        All(f).OfType<Button>().First(b => b.Text.Replace("&", "") == "Save" || b.Text.Replace("&", "") == "Open").PerformClick();
+                    }
+                    else
+                    {
+                        Boxes.Add(f.Text);
+                        f.Close();
+                    }
+                }
+            }
+
+            public void Dispose()
+            {
+                timer.Dispose();
+                Form.Dispose();
+                Directory.Delete(Dir, true);
+            }
+        }
+
+        private static TreeNode Node(TreeNodeCollection nodes, params string[] path)
+        {
+            TreeNode node = nodes.Cast<TreeNode>().Single(n => n.Text == path[0]);
+            return path.Length == 1 ? node : Node(node.Nodes, path.Skip(1).ToArray());
+        }
+
+        /// <summary>A click on the node's state image (the mark left of its icon).</summary>
+        private static void ClickMark(TreeView tree, TreeNode node)
+        {
+            node.EnsureVisible();
+            int y = node.Bounds.Top + node.Bounds.Height / 2;
+            int x = Enumerable.Range(0, node.Bounds.Left).First(i => tree.HitTest(i, y).Location == TreeViewHitTestLocations.StateImage);
+            typeof(TreeView).GetMethod("OnNodeMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(tree, new object[] { new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1, x, y) });
+            Application.DoEvents();
+        }
+
+        [Fact]
+        public void StartShowsTheVersionWithoutErrorBox()
+        {
+            string version;
+            GSconsoleRunner.Run(out version, "-v");
+            string header = "\"" + version.Substring(0, version.Trim().LastIndexOf('.')) + "\"";
+            var psi = new ProcessStartInfo("mono", "GALsync.exe") { WorkingDirectory = GSconsoleRunner.Bin, UseShellExecute = false };
+            psi.EnvironmentVariables["MONO_IOMAP"] = "all";
+            string windows = "";
+            using (Process gsync = Process.Start(psi))
+            {
+                try
+                {
+                    // the window names on the display: the title, the labels shown, any message box
+                    for (int i = 0; i < 120 && !windows.Contains(header); i++)
+                    {
+                        System.Threading.Thread.Sleep(500);
+                        using (Process x = Process.Start(new ProcessStartInfo("xwininfo", "-root -tree") { UseShellExecute = false, RedirectStandardOutput = true }))
+                        {
+                            windows = x.StandardOutput.ReadToEnd();
+                        }
+                    }
+                }
+                finally
+                {
+                    gsync.Kill();
+                }
+            }
+            Assert.Contains("\"GALsync\"", windows);
+            Assert.Contains(header, windows);
+            Assert.DoesNotContain("\"Error\"", windows);
+        }
+
+        [Fact]
+        public void ProfilesAreListedAndChoosingOneLoadsItsPages()
+        {
+            using (var g = new Gui("corp-export:export", "corp-import:import"))
+            {
+                foreach (string list in new[] { "listViewSetupProfile", "listViewTestProfile", "listViewRunProfile", "listViewLogProfile" })
+                {
+                    Assert.Equal(new[] { "corp-export", "corp-import" }, g.Get<ListView>(list).Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text).OrderBy(s => s));
+                }
+                Assert.False(g.Get<Button>("btnSetupControlAD").Enabled);
+                g.Choose("listViewSetupProfile", "corp-import");
+                Assert.Equal("corp-import | import", g.Get<Label>("lblSetupSelectedProfile").Text);
+                Assert.Equal(Path.Combine(g.Dir, "Import", "corp-importData.xml"), g.Get<TextBox>("txtSetupObjectFileName").Text);
+                Assert.True(g.Get<RadioButton>("rbSetupSecurityNoCrypt").Checked);
+                Assert.True(g.Get<RadioButton>("rbSetupTransferManual").Checked);
+                g.Click("btnSetupControlAD");
+                Assert.Equal("tabPageSetupActiveDirectoryImport", g.Get<TabControl>("tabControlSetup").SelectedTab.Name);
+                Assert.Empty(g.Boxes);
+            }
+        }
+
+        [Fact]
+        public void SecurityKeysAreStoredInTheProfile()
+        {
+            using (var g = new Gui("corp-export:export", "corp-import:import"))
+            {
+                string keys = Path.Combine(g.Dir, "Keys");
+                // export: symmetric key generated
+                g.Choose("listViewSetupProfile", "corp-export");
+                g.Click("btnSetupControlSecurity");
+                g.Get<RadioButton>("rbSetupSecurityKeysSym").Checked = true;
+                Assert.False(g.Get<Button>("btnSetupSecurityKeyAsymOpen").Enabled);
+                g.PickFile = Path.Combine(keys, "sym.xml");
+                g.Click("btnSetupSecurityKeySymGenerate");
+                Assert.Equal(new[] { "Send key." }, g.Boxes);
+                g.Click("btnSave");
+                Assert.Contains("<RijndaelManagedKey", File.ReadAllText(Path.Combine(keys, "sym.xml")));
+                Assert.Contains("crypt=\"symmetric\">", g.Xml("corp-export"));
+
+                // import: the same key opened, then an asymmetric pair generated (import only)
+                g.Get<Button>("btnSetupControlProfile").PerformClick();
+                g.Choose("listViewSetupProfile", "corp-import");
+                g.Click("btnSetupControlSecurity");
+                g.Get<RadioButton>("rbSetupSecurityKeysSym").Checked = true;
+                g.PickFile = Path.Combine(keys, "sym.xml");
+                g.Click("btnSetupSecurityKeySymOpen");
+                g.Click("btnSave");
+                Assert.Contains("crypt=\"symmetric\">", g.Xml("corp-import"));
+                g.Get<RadioButton>("rbSetupSecurityKeysAsym").Checked = true;
+                Assert.False(g.Get<Button>("btnSetupSecurityKeyAsymOpen").Enabled);
+                g.PickFile = Path.Combine(keys, "public.xml");
+                g.Click("btnSetupSecurityKeyAsymGenerate");
+                g.Click("btnSave");
+                Assert.Contains("<Modulus>", File.ReadAllText(Path.Combine(keys, "public.xml")));
+                Assert.Contains("crypt=\"asymmetric\">", g.Xml("corp-import"));
+
+                // export: the partner's public key opened (export only); GSconsole then encrypts the data file
+                g.Get<Button>("btnSetupControlProfile").PerformClick();
+                g.Choose("listViewSetupProfile", "corp-export");
+                g.Click("btnSetupControlSecurity");
+                g.Get<RadioButton>("rbSetupSecurityKeysAsym").Checked = true;
+                Assert.False(g.Get<Button>("btnSetupSecurityKeyAsymGenerate").Enabled);
+                g.PickFile = Path.Combine(keys, "public.xml");
+                g.Click("btnSetupSecurityKeyAsymOpen");
+                g.Click("btnSave");
+                Assert.Contains("crypt=\"asymmetric\">", g.Xml("corp-export"));
+                string output;
+                GSconsoleRunner.Run(out output, g.Profile("corp-export"));
+                Assert.Contains("EncryptedData", File.ReadAllText(Path.Combine(g.Dir, "Export", "corp-exportData.xml")));
+
+                // no encryption
+                g.Get<RadioButton>("rbSetupSecurityNoCrypt").Checked = true;
+                g.Click("btnSave");
+                Assert.Contains("crypt=\"nocrypt\"", g.Xml("corp-export"));
+                Assert.Equal(new[] { "Send key.", "Send key." }, g.Boxes);
+            }
+        }
+
+        [Fact]
+        public void ExportDirectoryObjectsAndPropertiesAreStored()
+        {
+            using (var g = new Gui("corp-export:export"))
+            {
+                var profile = new ConfigFileHandler();
+                profile.loadConfig(g.Profile("corp-export"));
+                profile.addDomain(new LdapDomain { Path = "LDAP://DC=corp,DC=example" });
+                profile.saveConfig();
+
+                g.Choose("listViewSetupProfile", "corp-export");
+                g.Click("btnSetupControlAD");
+                g.Choose("listViewSetupADExportDomains", "LDAP://DC=corp,DC=example");
+                g.Click("btnSetupADExportLdapShow");
+                var tree = g.Get<gui::CheckedTreeView.CheckedTreeView>("tvSetupADExportObjects");
+                TreeNode jane = Node(tree.Nodes, "DC=corp,DC=example", "OU=Staff", "CN=Jane Doe");
+                Assert.Equal(1, jane.ImageIndex);
+                ListView properties = g.Get<ListView>("lvSetupADExportProperties");
+                Assert.Contains("mail", properties.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text));
+
+                ClickMark(tree, jane);
+                Assert.Equal(2, jane.Parent.StateImageIndex);
+                ClickMark(tree, Node(tree.Nodes, "DC=corp,DC=example", "OU=Groups"));
+                ListViewItem extra = properties.Items[properties.Items.Count - 1];
+                extra.Checked = false;
+                Application.DoEvents();
+                g.Click("btnSave");
+                string xml = g.Xml("corp-export");
+                Assert.Contains("<node1 text=\"CN=Jane Doe\" checkstate=\"1\"", xml);
+                Assert.Contains("<node1 text=\"OU=Groups\" checkstate=\"1\"", xml);
+                Assert.Contains("<node1 text=\"OU=Staff\" checkstate=\"2\"", xml);
+                Assert.DoesNotContain("\"" + extra.SubItems[1].Text + "\"", xml);
+                Assert.Contains("\"mail\"", xml);
+
+                // shown again: the stored choice is restored and left as it is
+                g.Click("btnSetupADExportLdapShow");
+                Assert.Equal(1, Node(tree.Nodes, "DC=corp,DC=example", "OU=Staff", "CN=Jane Doe").StateImageIndex);
+                Assert.Equal(0, Node(tree.Nodes, "DC=corp,DC=example", "OU=Staff", "CN=John Smith").StateImageIndex);
+                Assert.Equal(xml, g.Xml("corp-export"));
+                Assert.Empty(g.Boxes);
+            }
+        }
+
+        [Fact]
+        public void ImportDirectoryTargetOuIsStoredAndCreated()
+        {
+            using (var g = new Gui("partner-import:import"))
+            {
+                g.Choose("listViewSetupProfile", "partner-import");
+                g.Click("btnSetupControlAD");
+                Assert.Contains("LDAP://DC=corp,DC=example", g.Get<ListBox>("listboxDomain").Items.Cast<string>());
+                g.Get<TextBox>("txtSetupADImportLdapPath").Text = "LDAP://DC=partner,DC=example";
+                g.Get<TextBox>("txtSetupADImportLdapUser").Text = "CN=admin,DC=partner,DC=example";
+                g.Get<SecureStringTextBox>("txtSetupADImportLdapPassword").ProtectedText = Convert.ToBase64String(
+                    ProtectedData.Protect(Encoding.UTF8.GetBytes("secret"), null, DataProtectionScope.LocalMachine));
+                g.Click("btnSetupADImportShow");
+                var tree = g.Get<gui::CheckedTreeView.CheckedTreeView>("tvSetupADImportObjects");
+                TreeNode staff = Node(tree.Nodes, "DC=partner,DC=example", "OU=Staff");
+                staff.Checked = true;
+                Application.DoEvents();
+
+                string name = "Gui" + Guid.NewGuid().ToString("N").Substring(0, 8);
+                g.Get<TextBox>("txtSetupADCreateOU").Text = name;
+                g.Click("btnSetupADCreateOU");
+                TreeNode created = Node(tree.Nodes, "DC=partner,DC=example", "OU=Staff", "OU=" + name);
+                Assert.True(created.Checked);
+                g.Click("btnSave");
+                string xml = g.Xml("partner-import");
+                Assert.Contains("ldapPath=\"LDAP://DC=partner,DC=example\" username=\"CN=admin,DC=partner,DC=example\"", xml);
+                Assert.Contains("<node1 text=\"OU=Staff\" checkstate=\"2\"", xml);
+                Assert.Contains("<node1 text=\"OU=" + name + "\" checkstate=\"1\" objectGUID=\"" + created.Tag + "\"", xml);
+                Assert.Empty(g.Boxes);
+                Process.Start("ldapdelete", "-x -H ldap://127.0.0.1:389 \"OU=" + name + ",OU=Staff,DC=partner,DC=example\"").WaitForExit();
+            }
+        }
+
+        [Fact]
+        public void TestAndRunShowTheOutputOfGSconsole()
+        {
+            using (var g = new Gui("corp-export:export"))
+            {
+                g.Get<Button>("btnMenuTest").PerformClick();
+                g.Choose("listViewTestProfile", "corp-export");
+                g.Click("btnTestProfileGo");
+                string test = g.Get<TextBox>("txtTestStandardOutput").Text;
+                Assert.Contains("Load " + g.Profile("corp-export"), test);
+                Assert.Contains("GSconsole has finished.", test);
+
+                g.Get<Button>("btnMenuRun").PerformClick();
+                g.Choose("listViewRunProfile", "corp-export");
+                g.Click("btnRunProfileGo");
+                string run = g.Get<TextBox>("txtRunStandardOutput").Text;
+                Assert.Contains("Load " + g.Profile("corp-export"), run);
+                Assert.Contains("GSconsole has finished.", run);
+                Assert.Empty(g.Boxes);
+            }
+        }
+
+        [Fact]
+        public void SaveCancelAndCloseDoWhatTheirHandlersSay()
+        {
+            using (var g = new Gui("corp-export:export"))
+            {
+                g.Choose("listViewSetupProfile", "corp-export");
+                g.Click("btnSetupControlTransfer");
+                string before = g.Xml("corp-export");
+                g.Get<RadioButton>("rbSetupTransferFTP").Checked = true;
+                g.Click("btnCancel");
+                Assert.Equal(before, g.Xml("corp-export"));
+                Assert.True(g.Get<RadioButton>("rbSetupTransferManual").Checked);
+                Assert.False(g.Get<Button>("btnSave").Enabled);
+
+                g.Get<RadioButton>("rbSetupTransferFTP").Checked = true;
+                g.Click("btnSave");
+                Assert.Contains("typ=\"ftp\"", g.Xml("corp-export"));
+
+                g.Get<RadioButton>("rbSetupTransferManual").Checked = true;
+                g.Click("btnMenuClose");
+                Assert.Equal(new[] { "Save profile?" }, g.Boxes);
+                Assert.True(g.Form.IsDisposed);
+                Assert.Contains("typ=\"ftp\"", g.Xml("corp-export"));
+            }
+        }
+    }
+}
