@@ -179,6 +179,8 @@ namespace GALsync.Tests
             MailboxSettings mailbox = profile.getMailbox();
             Assert.Equal(new[] { "http://127.0.0.1/exchange", "galsync", "TARGET", "svc" }, new[] { mailbox.ExchangeServer, mailbox.LogonName, mailbox.Domain, mailbox.Username });
             Assert.Equal("secret", Unprotect(mailbox.Password));
+            // Test reads the mailbox (the Maildir of the SMTP stand-in) through ConfigFileHandler.testMailbox
+            Assert.Equal(new[] { "Test" }, Click(new FrmMailbox(mailbox), "btnTest"));
         }
 
         [Fact]
@@ -192,6 +194,17 @@ namespace GALsync.Tests
             FtpTransfer ftp = profile.getFTP();
             Assert.Equal(new[] { "ftp://127.0.0.1/dialogtest.xml", "galsync" }, new[] { ftp.ftphost, ftp.ftpuser });
             Assert.Equal("galsync", Unprotect(ftp.ftppassword));
+        }
+
+        [Fact]
+        public void FileShareTestPassesWithAUncPathAndRefusesAnyOther()
+        {
+            // \\server\share is the folder /server/share (MONO_IOMAP=all); each copy, up and back, reports itself
+            var form = new FrmShareTransfer(NewProfile("share", "export"));
+            Assert.Equal(new[] { "", "" }, Click(form, "btnTest", "txtSharePath", @"\\server\share\dialogtest.txt", "txtShareDomain", "CORP",
+                "txtShareUser", "svc", "txtSharePassword", "pw:secret"));
+            Assert.False(File.Exists("/server/share/dialogtest.txt"));
+            Assert.Equal(new[] { "Error" }, Click(form, "btnTest", "txtSharePath", "/server/share/dialogtest.txt"));
         }
 
         [Fact]

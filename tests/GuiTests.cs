@@ -24,7 +24,7 @@ namespace GALsync.Tests
     {
         /// <summary>The main window on a fresh folder holding Profiles, Keys, Export and Import; GSconsole is bin/'s.
         /// Under the test host Application.StartupPath is the host's folder, so the window's paths are pointed here.</summary>
-        private sealed class Gui : IDisposable
+        internal sealed class Gui : IDisposable
         {
             public readonly string Dir = Path.Combine(Path.GetTempPath(), "galsync-gui", Guid.NewGuid().ToString("N"));
             public readonly FrmGALsync Form;
