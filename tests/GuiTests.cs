@@ -47,7 +47,8 @@ namespace GALsync.Tests
                 timer.Start();
                 Form = new FrmGALsync();
                 Boxes.Clear();
-                Set("strGSconsolePath", Path.Combine(GSconsoleRunner.Bin, "GSconsole.exe"));
+                // the window's own GSconsole path, with bin/ for the host's folder
+                Set("strGSconsolePath", ((string)Field("strGSconsolePath").GetValue(Form)).Replace(Application.StartupPath, GSconsoleRunner.Bin));
                 foreach (string folder in new[] { "Profiles", "Keys", "Export", "Import" })
                 {
                     Set("strInitial" + folder, Path.Combine(Dir, folder));
@@ -66,9 +67,14 @@ namespace GALsync.Tests
                 return File.ReadAllText(Profile(name));
             }
 
+            private static FieldInfo Field(string field)
+            {
+                return typeof(FrmGALsync).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance);
+            }
+
             private void Set(string field, object value)
             {
-                typeof(FrmGALsync).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(Form, value);
+                Field(field).SetValue(Form, value);
             }
 
             public T Get<T>(string name) where T : Control
@@ -332,19 +338,24 @@ namespace GALsync.Tests
         {
             using (var g = new Gui("corp-export:export"))
             {
-                g.Get<Button>("btnMenuTest").PerformClick();
-                g.Choose("listViewTestProfile", "corp-export");
-                g.Click("btnTestProfileGo");
-                string test = g.Get<TextBox>("txtTestStandardOutput").Text;
-                Assert.Contains("Load " + g.Profile("corp-export"), test);
-                Assert.Contains("GSconsole has finished.", test);
-
-                g.Get<Button>("btnMenuRun").PerformClick();
-                g.Choose("listViewRunProfile", "corp-export");
-                g.Click("btnRunProfileGo");
-                string run = g.Get<TextBox>("txtRunStandardOutput").Text;
-                Assert.Contains("Load " + g.Profile("corp-export"), run);
-                Assert.Contains("GSconsole has finished.", run);
+                // the example export profile, its data file in the window's Export folder
+                string dataFile = Path.Combine(g.Dir, "Export", "corp-exportData.xml");
+                File.WriteAllText(g.Profile("corp-export"), File.ReadAllText(Path.Combine(GSconsoleRunner.Data, "export-objects.xml"))
+                    .Replace("export-objects", "corp-export").Replace(@"Export\corp-exportData.xml", dataFile));
+                string[] pages = { "Test", "Run" };
+                foreach (string page in pages)
+                {
+                    g.Get<Button>("btnMenu" + page).PerformClick();
+                    g.Choose("listView" + page + "Profile", "corp-export");
+                    g.Click("btn" + page + "ProfileGo");
+                    string output = g.Get<TextBox>("txt" + page + "StandardOutput").Text;
+                    Assert.Contains("Load " + g.Profile("corp-export"), output);
+                    Assert.Contains("Writing to file successfull. " + dataFile, output);
+                    Assert.DoesNotContain(" Error ", output);
+                    Assert.Contains("CN=Jane Doe", File.ReadAllText(dataFile));
+                    Assert.Contains("GSconsole has finished.", output);
+                    File.Delete(dataFile);
+                }
                 Assert.Empty(g.Boxes);
             }
         }

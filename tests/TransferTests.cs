@@ -135,12 +135,14 @@ namespace GALsync.Tests
         [Fact]
         public void FileLogWritesEachLevelAndDeletesFilesOlderThanItsDays()
         {
+            // the share does not exist: each level has an error to write
             string[] levels = { "basic", "advanced", "expert", "support" };
-            string[] typs = { " ProcessData ", " DirectoryData ", " Ultimate " };
+            string[] typs = { " Information ", " DirectoryData ", " ProcessData " };
+            Directory.CreateDirectory(GSconsoleRunner.LogFolder);
             for (int level = 0; level < levels.Length; level++)
             {
                 string name = "transfer-filelog-" + levels[level];
-                string profile = Profile(name, "export", "manual", "", "<log logevent=\"False\" logfile=\"True\" logfiledetails=\"" +
+                string profile = Profile(name, "export", "fileshare", string.Format(Share, NoSharePath, Protect("any")), "<log logevent=\"False\" logfile=\"True\" logfiledetails=\"" +
                     levels[level] + "\" logfiledays=\"7\" logreports=\"False\"/>");
                 string old = Path.Combine(GSconsoleRunner.LogFolder, name + DateTime.Now.AddDays(-9).ToString("yyyyMMdd") + ".log");
                 string recent = Path.Combine(GSconsoleRunner.LogFolder, name + DateTime.Now.AddDays(-3).ToString("yyyyMMdd") + ".log");
@@ -150,7 +152,7 @@ namespace GALsync.Tests
                 Assert.False(File.Exists(old));
                 Assert.True(File.Exists(recent));
                 string log = File.ReadAllText(GSconsoleRunner.LogFile(name));
-                Assert.Contains(" Information ", log);
+                Assert.Contains(" Error ", log);
                 for (int t = 0; t < typs.Length; t++)
                 {
                     Assert.Equal(t < level, log.Contains(typs[t]));
@@ -176,6 +178,9 @@ namespace GALsync.Tests
                 counts[level] = entries.Length;
                 Assert.Contains(entries, e => e.Contains("EntryType: 1") && e.Contains("Error to transfer file."));
                 Assert.Equal(level >= 2, entries.Any(e => e.Contains("EntryType: 4")));
+                // directory data (527 "Add text attribute. <name>") at ultimate only, its process data twin (528) never
+                Assert.Equal(level == 3, entries.Any(e => e.StartsWith("InstanceID: 527")));
+                Assert.DoesNotContain(entries, e => e.StartsWith("InstanceID: 528"));
             }
             Environment.SetEnvironmentVariable("MONO_EVENTLOG_TYPE", before);
             Assert.True(counts[0] <= counts[1] && counts[1] < counts[2] && counts[2] < counts[3]);

@@ -182,7 +182,7 @@ namespace GALSync
         private string licSerialkey = "ooo-ooooo-ooo";
 
         private string strXmlFilter = "XML-Files (*.xml)|*.xml|All Files (*.*)|*.*)";
-        private string strGSconsolePath = Application.StartupPath.ToString() + "\\GSconsole.exe";
+        private string strGSconsolePath = Path.Combine(Application.StartupPath.ToString(), "GSconsole.exe");
 
         private string strInitialProfiles = Application.StartupPath.ToString() + "\\Profiles";
         private string strInitialKeys = Application.StartupPath.ToString() + "\\Keys";

@@ -74,7 +74,7 @@ namespace GALSync
                         startInfo.CreateNoWindow = true;
                         process = Process.Start(startInfo);
 
-                        while (!process.HasExited)
+                        while (!process.StandardOutput.EndOfStream)
                         {
                             string str = process.StandardOutput.ReadLine();
                             txtRunStandardOutput.AppendText(str + "\r\n");
@@ -123,7 +123,7 @@ namespace GALSync
                         startInfo.CreateNoWindow = true;
                         process = Process.Start(startInfo);
 
-                        while (!process.HasExited)
+                        while (!process.StandardOutput.EndOfStream)
                         {
                             string str = process.StandardOutput.ReadLine();
                             txtTestStandardOutput.AppendText(str + "\r\n");

@@ -43,7 +43,8 @@ namespace GSconsole
             this.eventLogTyp = eventLogTyp;
             this.fileLogTyp = fileLogTyp;
             this.reportLogTyp = reportLogTyp;
-            consoleLogTyp = fileLogTyp == FileLogTyp.NULL ? FileLogTyp.Basic : fileLogTyp;
+            // the console (the front end's output box) shows at least errors, warnings and information
+            consoleLogTyp = fileLogTyp > FileLogTyp.Advanced ? fileLogTyp : FileLogTyp.Advanced;
         }
 
         public void NeueMeldung(LogEintrag meldung)
@@ -112,18 +113,17 @@ namespace GSconsole
             }
         }
 
-        // basic: errors, warnings, information, summery; advanced adds process data;
-        // expert adds directory data; support adds the object dumps
+        // as the Logs page describes them: basic: errors and warnings; advanced adds information and summery;
+        // expert adds directory data; support: all (process data and the object dumps too)
         private static bool InFile(FileLogTyp level, LogEintragTyp typ)
         {
             switch (typ)
             {
                 case LogEintragTyp.Error:
                 case LogEintragTyp.Warning:
+                    return level >= FileLogTyp.Basic;
                 case LogEintragTyp.Information:
                 case LogEintragTyp.Summery:
-                    return level >= FileLogTyp.Basic;
-                case LogEintragTyp.ProcessData:
                     return level >= FileLogTyp.Advanced;
                 case LogEintragTyp.DirectoryData:
                     return level >= FileLogTyp.Expert;
@@ -132,7 +132,8 @@ namespace GSconsole
             }
         }
 
-        // low: errors; medium adds warnings; high adds information and summery; ultimate: all
+        // low: errors; medium adds warnings; high adds information and summery;
+        // ultimate adds directory data (and the object dumps); process data never
         private bool InEventLog(LogEintragTyp typ)
         {
             switch (typ)
@@ -144,6 +145,8 @@ namespace GSconsole
                 case LogEintragTyp.Information:
                 case LogEintragTyp.Summery:
                     return eventLogTyp >= EventLogTyp.High;
+                case LogEintragTyp.ProcessData:
+                    return false;
                 default:
                     return eventLogTyp >= EventLogTyp.Ultimate;
             }
