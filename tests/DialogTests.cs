@@ -187,6 +187,7 @@ namespace GALsync.Tests
         public void FtpSettingsAreStoredAndTheTestPasses()
         {
             ConfigFileHandler profile = NewProfile("ftp", "export");
+            profile.setFTP(new FtpTransfer { ftpfilename = "corpData.xml" });
             var form = new FrmFTPTransfer(profile);
             List<string> captions = Click(form, "btnTest", "txtFtpHost", "ftp://127.0.0.1/dialogtest.xml", "txtFtpUser", "galsync", "txtFtpPassword", "pw:galsync");
             Assert.Equal(new[] { "Test" }, captions);
@@ -194,16 +195,18 @@ namespace GALsync.Tests
             FtpTransfer ftp = profile.getFTP();
             Assert.Equal(new[] { "ftp://127.0.0.1/dialogtest.xml", "galsync" }, new[] { ftp.ftphost, ftp.ftpuser });
             Assert.Equal("galsync", Unprotect(ftp.ftppassword));
+            Assert.Equal("corpData.xml", ftp.ftpfilename);
         }
 
         [Fact]
         public void FileShareTestPassesWithAUncPathAndRefusesAnyOther()
         {
-            // \\server\share is the folder /server/share (MONO_IOMAP=all); each copy, up and back, reports itself
+            // \\server\share is the folder /server/share (MONO_IOMAP=all); each copy, up and back, reports itself, then the outcome
             var form = new FrmShareTransfer(NewProfile("share", "export"));
-            Assert.Equal(new[] { "", "" }, Click(form, "btnTest", "txtSharePath", @"\\server\share\dialogtest.txt", "txtShareDomain", "CORP",
+            Assert.Equal(new[] { "", "", "Test" }, Click(form, "btnTest", "txtSharePath", @"\\server\share\dialogtest.txt", "txtShareDomain", "CORP",
                 "txtShareUser", "svc", "txtSharePassword", "pw:secret"));
             Assert.False(File.Exists("/server/share/dialogtest.txt"));
+            Assert.Equal(new[] { "Error to transfer file", "Error" }, Click(form, "btnTest", "txtSharePath", @"\\server\missing\dialogtest.txt"));
             Assert.Equal(new[] { "Error" }, Click(form, "btnTest", "txtSharePath", "/server/share/dialogtest.txt"));
         }
 

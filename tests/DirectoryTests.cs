@@ -159,6 +159,18 @@ namespace GALsync.Tests
         }
 
         [Fact]
+        public void ExportWithAKeyThatCannotBeReadWritesNoDataFile()
+        {
+            foreach (string crypt in new[] { "symmetric", "asymmetric" })
+            {
+                File.Delete(DataFile("Export", "export-crypto"));
+                string output = Run(WithSecurity("export-crypto", crypt, "<RSAKeyValue>not a key</RSAKeyValue>"));
+                Assert.Contains(" Error 50", output);
+                Assert.False(File.Exists(DataFile("Export", "export-crypto")), crypt);
+            }
+        }
+
+        [Fact]
         public void ImportCreatesContactsAndASecondImportUpdatesAndDeletes()
         {
             EmptyOu("OU=Corp");
@@ -179,6 +191,28 @@ namespace GALsync.Tests
             Assert.Contains("displayName: Ben Kurz (Corp)", ben);
             Assert.Equal("", Contact("OU=Corp", "Clara Lind"));
             Assert.Equal(3, Regex.Matches(Search("OU=Corp"), "^dn: ", RegexOptions.Multiline).Count);
+        }
+
+        [Fact]
+        public void ImportWhileTheGlobalCatalogDoesNotAnswerCreatesNoDuplicates()
+        {
+            EmptyOu("OU=Corp");
+            Run(Shipped("import"));
+            // the global catalog's port in GSconsole's .config pointed at a closed port for one run
+            string config = Path.Combine(GSconsoleRunner.Bin, "GSconsole.exe.config");
+            string settings = File.ReadAllText(config);
+            File.WriteAllText(config, settings.Replace("key=\"GCPort\" value=\"3268\"", "key=\"GCPort\" value=\"1\""));
+            string output;
+            try
+            {
+                output = Run(Shipped("import"));
+            }
+            finally
+            {
+                File.WriteAllText(config, settings);
+            }
+            Assert.Contains(" Error 481 ", output);
+            Assert.Equal(4, Regex.Matches(Search("OU=Corp"), "^dn: ", RegexOptions.Multiline).Count);
         }
 
         [Fact]

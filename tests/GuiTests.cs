@@ -182,11 +182,19 @@ namespace GALsync.Tests
         [Fact]
         public void ProfilesAreListedAndChoosingOneLoadsItsPages()
         {
-            using (var g = new Gui("corp-export:export", "corp-import:import"))
+            using (var g = new Gui("corp-export:export", "corp-import:import", "partner-import:import"))
             {
+                foreach (string name in new[] { "corp", "partner" })
+                {
+                    var profile = new ConfigFileHandler();
+                    profile.loadConfig(g.Profile(name + "-import"));
+                    profile.addDomain(new LdapDomain { Path = "LDAP://DC=" + name + ",DC=example", User = name + "-admin", Password = Convert.ToBase64String(
+                        ProtectedData.Protect(Encoding.UTF8.GetBytes(name + "-secret"), null, DataProtectionScope.LocalMachine)) });
+                    profile.saveConfig();
+                }
                 foreach (string list in new[] { "listViewSetupProfile", "listViewTestProfile", "listViewRunProfile", "listViewLogProfile" })
                 {
-                    Assert.Equal(new[] { "corp-export", "corp-import" }, g.Get<ListView>(list).Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text).OrderBy(s => s));
+                    Assert.Equal(new[] { "corp-export", "corp-import", "partner-import" }, g.Get<ListView>(list).Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text).OrderBy(s => s));
                 }
                 Assert.False(g.Get<Button>("btnSetupControlAD").Enabled);
                 g.Choose("listViewSetupProfile", "corp-import");
@@ -196,6 +204,13 @@ namespace GALsync.Tests
                 Assert.True(g.Get<RadioButton>("rbSetupTransferManual").Checked);
                 g.Click("btnSetupControlAD");
                 Assert.Equal("tabPageSetupActiveDirectoryImport", g.Get<TabControl>("tabControlSetup").SelectedTab.Name);
+
+                // the next import profile shows its own stored domain, whatever the fields held
+                g.Get<Button>("btnSetupControlProfile").PerformClick();
+                g.Choose("listViewSetupProfile", "partner-import");
+                Assert.Equal("LDAP://DC=partner,DC=example partner-admin", g.Get<TextBox>("txtSetupADImportLdapPath").Text + " " + g.Get<TextBox>("txtSetupADImportLdapUser").Text);
+                Assert.Equal("partner-secret", Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(
+                    g.Get<SecureStringTextBox>("txtSetupADImportLdapPassword").ProtectedText), null, DataProtectionScope.LocalMachine)));
                 Assert.Empty(g.Boxes);
             }
         }
@@ -211,6 +226,13 @@ namespace GALsync.Tests
                 g.Click("btnSetupControlSecurity");
                 g.Get<RadioButton>("rbSetupSecurityKeysSym").Checked = true;
                 Assert.False(g.Get<Button>("btnSetupSecurityKeyAsymOpen").Enabled);
+                // a key file that cannot be written: the user is told, the profile keeps no key
+                g.PickFile = Path.Combine(keys, "missing", "sym.xml");
+                g.Click("btnSetupSecurityKeySymGenerate");
+                Assert.Equal(new[] { Application.ProductName, "Send key." }, g.Boxes);
+                g.Click("btnSave");
+                Assert.DoesNotContain("crypt=\"symmetric\"", g.Xml("corp-export"));
+                g.Boxes.Clear();
                 g.PickFile = Path.Combine(keys, "sym.xml");
                 g.Click("btnSetupSecurityKeySymGenerate");
                 Assert.Equal(new[] { "Send key." }, g.Boxes);
@@ -282,6 +304,8 @@ namespace GALsync.Tests
                 ClickMark(tree, Node(tree.Nodes, "DC=corp,DC=example", "OU=Groups"));
                 ListViewItem extra = properties.Items[properties.Items.Count - 1];
                 extra.Checked = false;
+                // unchecking a preselected property keeps the stored choice (Mono's list view unchecks the box all the same)
+                properties.Items[0].Checked = false;
                 Application.DoEvents();
                 g.Click("btnSave");
                 string xml = g.Xml("corp-export");
@@ -289,6 +313,7 @@ namespace GALsync.Tests
                 Assert.Contains("<node1 text=\"OU=Groups\" checkstate=\"1\"", xml);
                 Assert.Contains("<node1 text=\"OU=Staff\" checkstate=\"2\"", xml);
                 Assert.DoesNotContain("\"" + extra.SubItems[1].Text + "\"", xml);
+                Assert.Contains("\"" + properties.Items[0].SubItems[1].Text + "\"", xml);
                 Assert.Contains("\"mail\"", xml);
 
                 // shown again: the stored choice is restored and left as it is
@@ -305,6 +330,15 @@ namespace GALsync.Tests
         {
             using (var g = new Gui("partner-import:import"))
             {
+                // a stored domain holding two earlier target OUs
+                var profile = new ConfigFileHandler();
+                profile.loadConfig(g.Profile("partner-import"));
+                profile.addDomain(new LdapDomain { Path = "LDAP://DC=partner,DC=example" });
+                profile.saveConfig();
+                var doc = new System.Xml.XmlDocument();
+                doc.Load(g.Profile("partner-import"));
+                doc.SelectSingleNode("//domain").InnerXml += "<node1 text=\"OU=Old\" checkstate=\"1\" /><node1 text=\"OU=Older\" checkstate=\"1\" />";
+                doc.Save(g.Profile("partner-import"));
                 g.Choose("listViewSetupProfile", "partner-import");
                 g.Click("btnSetupControlAD");
                 Assert.Contains("LDAP://DC=corp,DC=example", g.Get<ListBox>("listboxDomain").Items.Cast<string>());
@@ -317,6 +351,8 @@ namespace GALsync.Tests
                 TreeNode staff = Node(tree.Nodes, "DC=partner,DC=example", "OU=Staff");
                 staff.Checked = true;
                 Application.DoEvents();
+                g.Click("btnSave");
+                Assert.DoesNotContain("OU=Old", g.Xml("partner-import"));
 
                 string name = "Gui" + Guid.NewGuid().ToString("N").Substring(0, 8);
                 g.Get<TextBox>("txtSetupADCreateOU").Text = name;

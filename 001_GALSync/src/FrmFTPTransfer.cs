@@ -118,6 +118,7 @@ namespace GALSync
             ftp.proxydomain = txtProxyDomain.Text;
             ftp.proxyuser = txtProxyUser.Text;
             ftp.proxypassword = txtProxyPassword.ProtectedText;
+            ftp.ftpfilename = configxml.getFTP().ftpfilename;
             return ftp;
         }
 

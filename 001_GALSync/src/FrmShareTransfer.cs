@@ -197,6 +197,14 @@ namespace GALSync
                             {
                             }
                         }
+                        if (bTestSuccess)
+                        {
+                            MessageBox.Show("Upload and download of a test file to " + share.sharefolder + " succeeded.", "Test", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        }
+                        else
+                        {
+                            MessageBox.Show("Upload and download of a test file to " + share.sharefolder + " failed.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        }
                     }
                     else
                     {

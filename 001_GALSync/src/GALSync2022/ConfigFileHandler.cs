@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
@@ -444,6 +445,12 @@ namespace GALSync
             string xpath = "/xmlconfig/security";
             try
             {
+                // the key file first: the profile takes the key only when its file is written
+                string symmetricKey = this.CreateSessionKeyString();
+                XmlDocument akeyDoc = new XmlDocument();
+                akeyDoc.LoadXml(symmetricKey);
+                akeyDoc.Save(fileNameSymmetricKey);
+
                 xmlNode = xmlDoc.SelectSingleNode(xpath);
                 if (xmlNode == null)
                 {
@@ -456,20 +463,18 @@ namespace GALSync
                     xmlAttribute = xmlDoc.CreateAttribute(XmlNodeSecurityCryptAtt);
                     xmlAttribute.Value = CryptType.symmetric.ToString();
                     xmlNode.Attributes.Append(xmlAttribute);
-                    string symmetricKey = this.CreateSessionKeyString();
                     xmlNode.InnerXml = Convert.ToBase64String(
                           System.Security.Cryptography.ProtectedData.Protect(
                           UTF8Encoding.UTF8.GetBytes(symmetricKey),
                           null,
                           DataProtectionScope.LocalMachine));
-
-                    XmlDocument akeyDoc = new XmlDocument();
-                    akeyDoc.LoadXml(symmetricKey);
-                    akeyDoc.Save(fileNameSymmetricKey);
                 }
 
             }
-            catch (Exception) { }
+            catch (Exception ex)
+            {
+                MessageBox.Show("Error to write the key file '" + fileNameSymmetricKey + "': " + ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         public string CreateSessionKeyString()
@@ -1213,7 +1218,7 @@ namespace GALSync
                     {
                         if (Convert.ToInt32(child.Attributes[XmlNodeIdAtt].Value) == domain.Id)
                         {
-                            foreach (XmlNode xmlNodeProperties in child.ChildNodes)
+                            foreach (XmlNode xmlNodeProperties in child.ChildNodes.Cast<XmlNode>().ToList())
                             {
                                 if (!xmlNodeProperties.Name.Equals("properties1"))
                                 {
@@ -1800,6 +1805,9 @@ namespace GALSync
                                 break;
                             case XmlNodeProxyDomainAtt:
                                 ftp.proxydomain = xmlNode.Attributes[XmlNodeProxyDomainAtt].Value.ToString();
+                                break;
+                            case XmlNodeFtpFilenameAtt:
+                                ftp.ftpfilename = xmlNode.Attributes[XmlNodeFtpFilenameAtt].Value.ToString();
                                 break;
                         }
                     }

@@ -107,9 +107,12 @@ namespace GALSync
 		{
 			try
 			{
+				// shown, not saved: the fields hold the chosen profile's stored domain
+				bLoadingDomains = true;
 				txtSetupADImportLdapPath.Text = "";
 				txtSetupADImportLdapUser.Text = "";
-				txtSetupADImportLdapPassword.Text = "";
+				txtSetupADImportLdapPassword.ProtectedText = "";
+				bLoadingDomains = false;
 				//===handel first run by user
 				if(configxmlsetup != null)
 				{
@@ -155,9 +158,11 @@ namespace GALSync
 							}
 						}else
 						{
+							bLoadingDomains = true;
 							txtSetupADImportLdapPath.Text = domain.Path;
 							txtSetupADImportLdapUser.Text = domain.User;
-							txtSetupADImportLdapPassword.Text = domain.Password;
+							txtSetupADImportLdapPassword.ProtectedText = domain.Password;
+							bLoadingDomains = false;
 							if(string.IsNullOrEmpty(txtSetupADImportLdapPath.Text)&& string.IsNullOrEmpty(txtSetupADImportLdapUser.Text))
 							{
 								try
@@ -180,6 +185,7 @@ namespace GALSync
 			{
 				
 			}
+			bLoadingDomains = false;
 		}
 		#endregion
 
@@ -571,7 +577,7 @@ namespace GALSync
 		#region private void txtSetupADImportLdapPath_TextChanged(object sender, System.EventArgs e)
 		private void txtSetupADImportLdapPath_TextChanged(object sender, System.EventArgs e)
 		{
-			if(configxmlsetup.getDirection().Equals( DirectionType.import.ToString()) )
+			if(!bLoadingDomains && configxmlsetup.getDirection().Equals( DirectionType.import.ToString()) )
 			{
 				saveSetupADImportDomain();
 			}
@@ -580,7 +586,7 @@ namespace GALSync
 		#region private void txtSetupADImportLdapUser_TextChanged(object sender, System.EventArgs e)
 		private void txtSetupADImportLdapUser_TextChanged(object sender, System.EventArgs e)
 		{
-			if(configxmlsetup.getDirection().Equals( DirectionType.import.ToString()) )
+			if(!bLoadingDomains && configxmlsetup.getDirection().Equals( DirectionType.import.ToString()) )
 			{
 				saveSetupADImportDomain();
 			}
@@ -589,7 +595,7 @@ namespace GALSync
 		#region private void txtSetupADImportLdapPassword_TextChanged(object sender, System.EventArgs e)
 		private void txtSetupADImportLdapPassword_TextChanged(object sender, System.EventArgs e)
 		{
-			if(configxmlsetup.getDirection().Equals( DirectionType.import.ToString()) )
+			if(!bLoadingDomains && configxmlsetup.getDirection().Equals( DirectionType.import.ToString()) )
 			{
 				saveSetupADImportDomain();
 			}

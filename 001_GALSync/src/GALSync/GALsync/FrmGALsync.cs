@@ -137,7 +137,8 @@ namespace GALSync
                         listboxDomain.Items.Add(listdomain.Path);
                     }
 
-                    //event when config has been changed
+                    //event when config has been changed (once, however often the profile is loaded)
+                    configxmlsetup.SavedEvent -= new EventHandler(saveButtons);
                     configxmlsetup.SavedEvent += new EventHandler(saveButtons);
 
                     btnSetupControlProfile.Enabled = true;

@@ -454,6 +454,7 @@ namespace GALSync
                     if (e.Index < preselectedproperties)
                     {
                         e.NewValue = CheckState.Checked; // this will keep the item checked
+                        return; // and the stored properties as they are
                     }
                     else
                     {

@@ -750,11 +750,14 @@ namespace GSconsole
                 catch (Exception ex)
                 {
                     Console.WriteLine("loadGC: " + ex.Message.ToString());
+                    throw;
                 }
             }
             catch (Exception ex)
             {
                 Logger.Log(LogEintragTyp.Error, 481, rm.GetString("gotexceptionfrom") + " existsEmailGC. " + ex.Message.ToString());
+                // an unanswered check is no "not found": the caller skips this object
+                throw;
             }
             return returnValue;
         }
@@ -1477,10 +1480,10 @@ namespace GSconsole
                 }
             }
 
-            // encrypt data
-            if (!test)
+            // encrypt data; without it nothing is written or uploaded
+            if (!test && !encryptData())
             {
-                encryptData();
+                return;
             }
 
             try
@@ -2796,8 +2799,9 @@ namespace GSconsole
     #endregion http://msdn.microsoft.com/en-us/library/system.security.cryptography.protecteddata.aspx
 
     #region encrypt data
-        public void encryptData()
+        public bool encryptData()
         {
+            bool encrypted = true;
             // security
             string sXPathQuery = "/xmlconfig/security";
             try
@@ -2824,12 +2828,14 @@ namespace GSconsole
                                     catch (Exception ex)
                                     {
                                         Logger.Log(LogEintragTyp.Error, 501, rm.GetString("gotexceptionfrom") + " encryptData. " + ex.Message.ToString());
+                                        encrypted = false;
 
                                     }
                                 }
                                 else
                                 {
                                     Logger.Log(LogEintragTyp.Error, 502, "No public key available.");
+                                    encrypted = false;
                                 }
                                 break;
                             case "symmetric":
@@ -2845,6 +2851,7 @@ namespace GSconsole
                                     catch (Exception ex)
                                     {
                                         Logger.Log(LogEintragTyp.Error, 697, rm.GetString("gotexceptionfrom") + " encryptData. " + ex.Message.ToString());
+                                        encrypted = false;
 
                                     }
 
@@ -2856,6 +2863,7 @@ namespace GSconsole
                                 else
                                 {
                                     Logger.Log(LogEintragTyp.Error, 698, "No public key available.");
+                                    encrypted = false;
                                 }
                                 break;
                         }
@@ -2865,7 +2873,9 @@ namespace GSconsole
             catch (Exception ex)
             {
                 Logger.Log(LogEintragTyp.Error, 503, rm.GetString("gotexceptionfrom") + " encryptData. " + ex.Message.ToString());
+                encrypted = false;
             }
+            return encrypted;
         }
         #endregion encrypt data
     #endregion security
