@@ -1337,18 +1337,18 @@ namespace GSconsole
 
         private void Add2Contactlist(DirectoryEntry objNewObject)
         {
-            string[] desnode = new string[ADProperties.allProperties.Length];
+            string[] objAD = new string[ADProperties.allProperties.Length];
             for (int i = 0; i < ADProperties.allProperties.Length; i++)
             {
                 try
                 {
-                    desnode[i] = objNewObject.Properties[ADProperties.allProperties[i].ToString()].Value.ToString();
+                    objAD[i] = objNewObject.Properties[ADProperties.allProperties[i]].Value.ToString();
                 }
                 catch (Exception)
                 {
                 }
             }
-            listContacts.Add(desnode);
+            listContacts.Add(objAD);
         }
 
         #endregion addContact
@@ -1797,8 +1797,7 @@ namespace GSconsole
         /// <param name="domain">Domain configuration</param>
         private List<string[]> loadAD(LdapDomain domain)
         {
-            List<string[]> listReturn = loadAD(domain, 0);
-            return listReturn;
+            return loadAD(domain, 0);
         }
 
         private List<string[]> loadAD(LdapDomain domain, int fallunterscheidung)
@@ -1819,17 +1818,17 @@ namespace GSconsole
                 {
                     for (i = 0; i < ADProperties.allProperties.Length; i++)
                     {
-                        query = query + ADProperties.allProperties[i].ToString() + ",";
+                        query = query + ADProperties.allProperties[i] + ",";
                     }
                 }
                 else
                 {
                     for (i = 0; i < ADProperties.allProperties.Length; i++)
                     {
-                        if (!ADProperties.allProperties[i].ToString().Equals(ADProperties.XmlNodeExtensionAttribute14Att) &&
-                            !ADProperties.allProperties[i].ToString().Equals(ADProperties.XmlNodeExtensionAttribute15Att))
+                        if (!ADProperties.allProperties[i].Equals(ADProperties.XmlNodeExtensionAttribute14Att) &&
+                            !ADProperties.allProperties[i].Equals(ADProperties.XmlNodeExtensionAttribute15Att))
                         {
-                            query = query + ADProperties.allProperties[i].ToString() + ",";
+                            query = query + ADProperties.allProperties[i] + ",";
                         }
                     }
                 }
@@ -1877,89 +1876,89 @@ namespace GSconsole
                             getCPUTime();
 
                             // read all properties
-                            string[] desnode = new string[ADProperties.allProperties.Length];
+                            string[] objAD = new string[ADProperties.allProperties.Length];
                             for (i = 0; i < ADProperties.allProperties.Length; i++)
                             {
-                                if (ADProperties.allProperties[i].ToString().Equals(ADProperties.XmlNodeGuidAtt))
+                                if (ADProperties.allProperties[i].Equals(ADProperties.XmlNodeGuidAtt))
                                 {
                                     try
                                     {
-                                        desnode[i] = new Guid((Byte[])rs.Fields[ADProperties.XmlNodeGuidAtt].Value).ToString();
+                                        objAD[i] = new Guid((Byte[])rs.Fields[ADProperties.XmlNodeGuidAtt].Value).ToString();
                                     }
                                     catch (Exception)
                                     {
-                                        desnode[i] = "";
+                                        objAD[i] = "";
                                     }
                                 }
                                 else
                                 {
-                                    if (ADProperties.allProperties[i].ToString().Equals(ADProperties.XmlNodeDescriptionAtt))
+                                    if (ADProperties.allProperties[i].Equals(ADProperties.XmlNodeDescriptionAtt))
                                     {
                                         if (rs.Fields[ADProperties.XmlNodeDescriptionAtt].Value != DBNull.Value)
                                         {
                                             try
                                             {
-                                                desnode[i] = ((object[])rs.Fields[ADProperties.XmlNodeDescriptionAtt].Value)[0].ToString();
+                                                objAD[i] = ((object[])rs.Fields[ADProperties.XmlNodeDescriptionAtt].Value)[0].ToString();
                                             }
                                             catch (Exception)
                                             {
-                                                desnode[i] = "";
+                                                objAD[i] = "";
                                             }
                                         }
                                         else
                                         {
-                                            desnode[i] = "";
+                                            objAD[i] = "";
                                         }
                                     }
                                     else
                                     {
-                                        if (ADProperties.allProperties[i].ToString().Equals(ADProperties.XmlNodePostOfficeBoxAtt))
+                                        if (ADProperties.allProperties[i].Equals(ADProperties.XmlNodePostOfficeBoxAtt))
                                         {
                                             if (rs.Fields[ADProperties.XmlNodePostOfficeBoxAtt].Value != DBNull.Value)
                                             {
                                                 try
                                                 {
-                                                    desnode[i] = ((object[])rs.Fields[ADProperties.XmlNodePostOfficeBoxAtt].Value)[0].ToString();
+                                                    objAD[i] = ((object[])rs.Fields[ADProperties.XmlNodePostOfficeBoxAtt].Value)[0].ToString();
                                                 }
                                                 catch (Exception)
                                                 {
-                                                    desnode[i] = "";
+                                                    objAD[i] = "";
                                                 }
                                             }
                                             else
                                             {
-                                                desnode[i] = "";
+                                                objAD[i] = "";
                                             }
                                         }
                                         else
                                         {
-                                            if (ADProperties.allProperties[i].ToString().Equals(ADProperties.XmlNodeObjectClass))
+                                            if (ADProperties.allProperties[i].Equals(ADProperties.XmlNodeObjectClass))
                                             {
                                                 try
                                                 {
-                                                    desnode[i] = getImageIndex((object[])rs.Fields[ADProperties.XmlNodeObjectClass].Value).ToString();
+                                                    objAD[i] = getImageIndex((object[])rs.Fields[ADProperties.XmlNodeObjectClass].Value).ToString();
                                                 }
                                                 catch (Exception)
                                                 {
-                                                    desnode[i] = "";
+                                                    objAD[i] = "";
                                                 }
                                             }
                                             else
                                             {
                                                 try
                                                 {
-                                                    desnode[i] = rs.Fields[ADProperties.allProperties[i].ToString()].Value.ToString();
+                                                    objAD[i] = rs.Fields[ADProperties.allProperties[i]].Value.ToString();
                                                 }
                                                 catch (Exception)
                                                 {
-                                                    desnode[i] = "";
+                                                    objAD[i] = "";
                                                 }
                                             }
                                         }
                                     }
                                 }
                             }
-                            listReturn.Add(desnode);
+                            listReturn.Add(objAD);
 
                             count++;
                             if (count % 500 == 0)
@@ -2086,7 +2085,7 @@ namespace GSconsole
                     Boolean write = false; //check Mailnickname and proxyAddress and exchangemailbox haveMailboxAddress
 
                     // search ID's
-                    int nDistrDirVar = -1;
+                    int nExtensionAttribute9 = -1;
                     int nTargetAddress = -1;
                     int nMail = -1;
                     int nText = -1;
@@ -2097,7 +2096,7 @@ namespace GSconsole
                         getCPUTime();
                         if (ADProperties.allProperties[i].Equals(ADProperties.XmlNodeExtensionAttribute9Att))
                         {
-                            nDistrDirVar = i;
+                            nExtensionAttribute9 = i;
                         }
                         if (ADProperties.allProperties[i].Equals(ADProperties.XmlNodeTargetAddressAtt))
                         {
@@ -2124,13 +2123,13 @@ namespace GSconsole
                     else
                     {
                         // check ad-nogalsync extensionattribute9
-                        if (String.IsNullOrEmpty(objAD[nDistrDirVar]))
+                        if (String.IsNullOrEmpty(objAD[nExtensionAttribute9]))
                         {
                             write = true;
                         }
                         else
                         {
-                            if (!objAD[nDistrDirVar].ToString().ToLower().Equals("nogalsync"))
+                            if (!objAD[nExtensionAttribute9].ToString().ToLower().Equals("nogalsync"))
                             {
                                 write = true;
                             }
@@ -2165,8 +2164,8 @@ namespace GSconsole
                     //check if exists
                     try
                     {
-                        XmlNodeList tmp = xmlDataDoc.SelectNodes("/xmlobjects/object[@distinguishedName='" + objAD[1].ToString() + "']");
-                        if (tmp.Count > 0)
+                        XmlNodeList exportedNodes = xmlDataDoc.SelectNodes("/xmlobjects/object[@distinguishedName='" + objAD[1].ToString() + "']");
+                        if (exportedNodes.Count > 0)
                         {
                             write = false;
                             Logger.Log(LogEintragTyp.DirectoryData, 688, "Object is already exported.");
@@ -2222,10 +2221,10 @@ namespace GSconsole
                                 && !PropertyName.Equals(ADProperties.XmlNodeMailAtt)
                                 && !PropertyName.Equals(ADProperties.XmlNodeTargetAddressAtt))
                             {
-                                string ConcArg = addAttribute(xmlNodeChild, objAD, PropertyName);
-                                if (!String.IsNullOrEmpty(ConcArg))
+                                string attributeLog = addAttribute(xmlNodeChild, objAD, PropertyName);
+                                if (!String.IsNullOrEmpty(attributeLog))
                                 {
-                                    logtext = logtext + "\n" + ConcArg;
+                                    logtext = logtext + "\n" + attributeLog;
                                 }
                             }
                         }
@@ -2986,10 +2985,9 @@ namespace GSconsole
         {
             SMTPMail returnValue = new SMTPMail();
             // emailsettings
-            string sXPathQuery = xpathQuery;
             try
             {
-                xmlNode = xmlDoc.SelectSingleNode(sXPathQuery);
+                xmlNode = xmlDoc.SelectSingleNode(xpathQuery);
                 if (xmlNode != null)
                 {
                     returnValue.SMTPHost = xmlNode.Attributes["smtphost"].Value.ToString();
@@ -3090,12 +3088,11 @@ namespace GSconsole
             string[] messageLines = System.Text.RegularExpressions.Regex.Split(outMessage, System.Environment.NewLine);
             for (int currentMessageLine = 0; currentMessageLine < messageLines.Length; currentMessageLine++)
             {
-                string currentLine = messageLines[currentMessageLine];
-                for (int subsequentLOne = currentMessageLine + 1; subsequentLOne < messageLines.Length; subsequentLOne++)
+                for (int subsequentMessageLine = currentMessageLine + 1; subsequentMessageLine < messageLines.Length; subsequentMessageLine++)
                 {
-                    if (messageLines[subsequentLOne] == messageLines[currentMessageLine])
+                    if (messageLines[subsequentMessageLine] == messageLines[currentMessageLine])
                     {
-                        messageLines[subsequentLOne] = null;
+                        messageLines[subsequentMessageLine] = null;
                     }
                 }
             }
@@ -3558,8 +3555,7 @@ private const int LOGON32_LOGON_NEW_CREDENTIALS = 9;
                 {
                     Logger.Log(LogEintragTyp.Information, 626, "Downloading file ...");
                     Uri uri = new Uri(ftp.ftphost);
-                    string file = dataFile;
-                    webClient.DownloadFile(uri, file);
+                    webClient.DownloadFile(uri, dataFile);
                     Logger.Log(LogEintragTyp.Summery, 704, "Download file successfull");
 
             }
@@ -3643,8 +3639,7 @@ private const int LOGON32_LOGON_NEW_CREDENTIALS = 9;
                     {
                         Logger.Log(LogEintragTyp.Information, 638, "Uploading file ...");
                         Uri uri = new Uri(ftp.ftphost);
-                        string file = dataFile;
-                        webClient.UploadFile(uri, file);
+                        webClient.UploadFile(uri, dataFile);
                         Logger.Log(LogEintragTyp.Summery, 712, rm.GetString("uploadfilesuccessfull"));
                     }
                     catch (WebException exWeb)

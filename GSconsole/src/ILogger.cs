@@ -1,5 +1,3 @@
-using GSconsole;
-
 namespace GSconsole
 {
     public interface ILogger
