@@ -372,7 +372,7 @@ namespace GALSync
                     }
                     else
                     {
-                        xmlNode.InnerXml = PrivateKeyData.ToString();
+                        xmlNode.InnerXml = PrivateKeyData;
                     }
                     rootNode.AppendChild(xmlNode);
 
@@ -430,7 +430,7 @@ namespace GALSync
                         xmlAttribute = xmlDoc.CreateAttribute(XmlNodeSecurityCryptAtt);
                         xmlAttribute.Value = CryptType.asymmetric.ToString();
                         xmlNode.Attributes.Append(xmlAttribute);
-                        xmlNode.InnerXml = publicKey.ToString();
+                        xmlNode.InnerXml = publicKey;
                     }
                     rootNode.AppendChild(xmlNode);
 
@@ -1033,7 +1033,7 @@ namespace GALSync
                             }
                             if (child != null)
                             {
-                                SaveNodesExport(((TreeView)treeView).Nodes, child);
+                                SaveNodesExport(treeView.Nodes, child);
                             }
                         }
                     }
@@ -1073,7 +1073,7 @@ namespace GALSync
                     if (currentChild.Text != null)
                     {
                         xmlAttribute = xmlDoc.CreateAttribute(XmlNodeTextAtt);
-                        xmlAttribute.Value = currentChild.Text.ToString();
+                        xmlAttribute.Value = currentChild.Text;
                         xmlNodeChild.Attributes.Append(xmlAttribute);
                     }
 
@@ -1242,7 +1242,7 @@ namespace GALSync
                                 if (node.Text != null)
                                 {
                                     xmlAttribute = xmlDoc.CreateAttribute(XmlNodeTextAtt);
-                                    xmlAttribute.Value = node.Text.ToString();
+                                    xmlAttribute.Value = node.Text;
                                     xmlNodeChild.Attributes.Append(xmlAttribute);
                                 }
                                 //wir benutzen hier nur check-state 1 und 2
@@ -1287,7 +1287,7 @@ namespace GALSync
             if (node.Text != null)
             {
                 xmlAttribute = xmlDoc.CreateAttribute(XmlNodeTextAtt);
-                xmlAttribute.Value = node.Text.ToString();
+                xmlAttribute.Value = node.Text;
                 xmlNodeNode.Attributes.Append(xmlAttribute);
             }
             //wir benutzen hier nur check-state 1 und 2
@@ -1314,21 +1314,21 @@ namespace GALSync
         public void DeserializeTreeView(LdapDomain domain, CheckedTreeView.CheckedTreeView treeView)
         {
             this.ctv = treeView;
-            this.CheckStateNodesExport(domain, ((TreeView)treeView).Nodes);
+            this.CheckStateNodesExport(domain, treeView.Nodes);
         }
 
-        private int SearchXMLExport(LdapDomain domain, string objGiud)
+        private int SearchXMLExport(LdapDomain domain, string objGuid)
         {
             int checkState = 0;
             try
             {
-                XmlNodeList books = this.xmlDoc.GetElementsByTagName("node" + domain.Id.ToString());
-                for (int i = 0; i < books.Count; i++)
+                XmlNodeList nodes = this.xmlDoc.GetElementsByTagName("node" + domain.Id.ToString());
+                for (int i = 0; i < nodes.Count; i++)
                 {
-                    XmlAttribute xmlN = books[i].Attributes[XmlNodeGuidAtt];
-                    if (xmlN != null && xmlN.Value.ToString().Equals(objGiud))
+                    XmlAttribute xmlGuid = nodes[i].Attributes[XmlNodeGuidAtt];
+                    if (xmlGuid != null && xmlGuid.Value.ToString().Equals(objGuid))
                     {
-                        XmlAttribute xmlStat = books[i].Attributes[XmlNodeCheckStateAtt];
+                        XmlAttribute xmlStat = nodes[i].Attributes[XmlNodeCheckStateAtt];
 
                         if (xmlStat != null)
                         {
@@ -1344,8 +1344,8 @@ namespace GALSync
         public bool selectNodes(LdapDomain dom)
         {
             bool select = false;
-            XmlNodeList books = this.xmlDoc.GetElementsByTagName("node" + dom.Id.ToString());
-            if (books.Count > 0 && books != null)
+            XmlNodeList nodes = this.xmlDoc.GetElementsByTagName("node" + dom.Id.ToString());
+            if (nodes.Count > 0 && nodes != null)
             {
                 select = true;
             }
@@ -2787,17 +2787,17 @@ namespace GALSync
                 var from = new Independentsoft.Webdav.Exchange.Sql.From(mailbox.Inbox);
                 var where = new Independentsoft.Webdav.Exchange.Sql.Where();
                 var condition = new Independentsoft.Webdav.Exchange.Sql.Condition(Independentsoft.Webdav.Exchange.Properties.ItemProperty.ContentClass, Independentsoft.Webdav.Exchange.Sql.Operator.Equals, ContentClassType.Message);
-                var condition3 = new Independentsoft.Webdav.Exchange.Sql.Condition(Independentsoft.Webdav.Exchange.Properties.MessageProperty.DateReceived, Independentsoft.Webdav.Exchange.Sql.Operator.GreaterThanDateTime, System.DateTime.Now.AddMinutes(-10));
+                var dateCondition = new Independentsoft.Webdav.Exchange.Sql.Condition(Independentsoft.Webdav.Exchange.Properties.MessageProperty.DateReceived, Independentsoft.Webdav.Exchange.Sql.Operator.GreaterThanDateTime, System.DateTime.Now.AddMinutes(-10));
                 where.Add(condition);
                 where.Add(Independentsoft.Webdav.Exchange.Sql.LogicalOperator.And);
-                where.Add(condition3);
+                where.Add(dateCondition);
                 var orderBy = new Independentsoft.Webdav.Exchange.Sql.OrderBy(Independentsoft.Webdav.Exchange.Properties.MessageProperty.DateReceived, Independentsoft.Webdav.Exchange.Sql.Order.Descending);
-                RowRange range1 = new RowRange();
-                range1.AddRange("0-5");
+                RowRange range = new RowRange();
+                range.AddRange("0-5");
 
                 var search = new Independentsoft.Webdav.Exchange.Sql.SqlQuery(searchSelect, from, where, orderBy);
 
-                MultiStatus m = res.Search(search, range1);
+                MultiStatus m = res.Search(search, range);
                 Independentsoft.Webdav.Exchange.SearchResult result = new Independentsoft.Webdav.Exchange.SearchResult(m, select);
 
                 SearchResultRecord[] r = result.Record;
@@ -2918,7 +2918,7 @@ namespace GALSync
                 string safePath = (ldappath ?? "").Replace("'", "''");
                 if (direction == DirectionType.export)
                 {
-                    if (domain.Selection.ToLower().ToString().Equals("groupmembership"))
+                    if (domain.Selection.ToLower().Equals("groupmembership"))
                     {
                         query = "SELECT ADsPath, name, objectGUID, objectClass, distinguishedName from '" + safePath + "' WHERE objectClass = 'container' or objectClass = 'organizationalUnit' or objectClass = 'domain' or objectClass = 'group' ";
                     }
