@@ -122,7 +122,7 @@ namespace GALSync
                             ListViewItem lvi3 = new ListViewItem("");
                             lvi3.SubItems.Add(profilename);
                             lvi3.SubItems.Add(direction);
-                            lvi3.SubItems.Add(XmlFile.FullName.ToString().Replace("\\", "/").Split('/')[XmlFile.FullName.ToString().Replace("\\", "/").Split('/').Length - 1].ToString().Substring(0, XmlFile.FullName.ToString().Replace("\\", "/").Split('/')[XmlFile.FullName.ToString().Replace("\\", "/").Split('/').Length - 1].Length - 4));
+                            lvi3.SubItems.Add(XmlFile.FullName.Replace("\\", "/").Split('/')[XmlFile.FullName.Replace("\\", "/").Split('/').Length - 1].Substring(0, XmlFile.FullName.Replace("\\", "/").Split('/')[XmlFile.FullName.Replace("\\", "/").Split('/').Length - 1].Length - 4));
                             listViewLogProfile.Items.Add(lvi3);
                         }
                     }
@@ -220,7 +220,7 @@ namespace GALSync
 
                      
                     txtSetupObjectFileName.Text = configxmlsetup.getDataFileName();
-                    if (string.IsNullOrEmpty(txtSetupObjectFileName.Text.ToString()))
+                    if (string.IsNullOrEmpty(txtSetupObjectFileName.Text))
                     {
                         try
                         {
@@ -229,7 +229,7 @@ namespace GALSync
                                 if (!string.IsNullOrEmpty(configxmlsetup.getFileName()))
                                 {
                                     string filepath = configxmlsetup.getFileName();
-                                    filepath = filepath.ToString().Replace("\\", "/").Split('/')[filepath.ToString().Replace("\\", "/").Split('/').Length - 1].ToString().Substring(0, filepath.ToString().Replace("\\", "/").Split('/')[filepath.ToString().Replace("\\", "/").Split('/').Length - 1].Length - 4);
+                                    filepath = filepath.Replace("\\", "/").Split('/')[filepath.Replace("\\", "/").Split('/').Length - 1].Substring(0, filepath.Replace("\\", "/").Split('/')[filepath.Replace("\\", "/").Split('/').Length - 1].Length - 4);
                                     filepath = Path.Combine(strInitialExport, filepath + "Data.xml");
                                     configxmlsetup.setDataFileName(filepath);
                                 }
@@ -239,7 +239,7 @@ namespace GALSync
                                 if (!string.IsNullOrEmpty(configxmlsetup.getFileName()))
                                 {
                                     string filepath = configxmlsetup.getFileName();
-                                    filepath = filepath.ToString().Replace("\\", "/").Split('/')[filepath.ToString().Replace("\\", "/").Split('/').Length - 1].ToString().Substring(0, filepath.ToString().Replace("\\", "/").Split('/')[filepath.ToString().Replace("\\", "/").Split('/').Length - 1].Length - 4);
+                                    filepath = filepath.Replace("\\", "/").Split('/')[filepath.Replace("\\", "/").Split('/').Length - 1].Substring(0, filepath.Replace("\\", "/").Split('/')[filepath.Replace("\\", "/").Split('/').Length - 1].Length - 4);
                                     filepath = Path.Combine(strInitialImport, filepath + "Data.xml");
                                     configxmlsetup.setDataFileName(filepath);
                                 }
@@ -293,7 +293,7 @@ namespace GALSync
 
                     //logs
                     //eventviewer
-                    switch (configxmlsetup.getLogEventDetails().ToString())
+                    switch (configxmlsetup.getLogEventDetails())
                     {
                         case "low":
                             rbLogEventLow.Checked       = true;
@@ -315,7 +315,7 @@ namespace GALSync
                             break;
                     }
                     //logfile
-                    switch (configxmlsetup.getLogFileDetails().ToString())
+                    switch (configxmlsetup.getLogFileDetails())
                     {
                         case "basic":
                             rbLogFileBasic.Checked      = true;
@@ -338,8 +338,7 @@ namespace GALSync
                     }
                     try
                     {
-                        string tmpdays = configxmlsetup.getLogFileDays().ToString();
-                        int intDays = Convert.ToInt32(configxmlsetup.getLogFileDays().ToString());
+                        int intDays = Convert.ToInt32(configxmlsetup.getLogFileDays());
                         numericLogFile.Value = Convert.ToDecimal(intDays);
                     }
                     catch(Exception)
@@ -347,7 +346,7 @@ namespace GALSync
                         numericLogFile.Value = 7;
                     }
                     //logemail
-                    switch (configxmlsetup.getLogReportsDetails().ToString())
+                    switch (configxmlsetup.getLogReportsDetails())
                     {
                         case "error":
                             rbLogReportsError.Checked   = true;

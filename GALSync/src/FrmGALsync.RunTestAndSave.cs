@@ -174,7 +174,7 @@ namespace GALSync
                 splash.Show();
                 Application.DoEvents();
 
-                configxmlsetup.importSymmetricKey(fileOpen.FileName.ToString());
+                configxmlsetup.importSymmetricKey(fileOpen.FileName);
 
                 splash.Close();
             }
@@ -196,7 +196,7 @@ namespace GALSync
                 splash.Show();
                 Application.DoEvents();
 
-                string securityKeyFile = dlgSaveFile.FileName.ToString();
+                string securityKeyFile = dlgSaveFile.FileName;
                 configxmlsetup.generateSymmetricKeys(securityKeyFile);
 
                 splash.Close();
@@ -442,7 +442,7 @@ namespace GALSync
                     {
                         if (lvSetupADExportProperties.Items[i].Checked || i == e.Index)
                         {
-                            properties.Add(lvSetupADExportProperties.Items[i].SubItems[1].Text.ToString());
+                            properties.Add(lvSetupADExportProperties.Items[i].SubItems[1].Text);
                         }
                     }
                 }
@@ -462,7 +462,7 @@ namespace GALSync
                         {
                             if (lvSetupADExportProperties.Items[i].Checked && i != e.Index)
                             {
-                                properties.Add(lvSetupADExportProperties.Items[i].SubItems[1].Text.ToString());
+                                properties.Add(lvSetupADExportProperties.Items[i].SubItems[1].Text);
                             }
                         }
                     }
@@ -546,8 +546,8 @@ namespace GALSync
 
         private void btnSetupADCreateOU_Click(object sender, EventArgs e)
         {
-            string outName = configxmlsetup.CreateOU(txtSetupADCreateOU.Text, tvSetupADImportObjects, nodeImportSelected);
-            if (!String.IsNullOrEmpty(outName))
+            string ouGuid = configxmlsetup.CreateOU(txtSetupADCreateOU.Text, tvSetupADImportObjects, nodeImportSelected);
+            if (!String.IsNullOrEmpty(ouGuid))
             {
                 txtSetupADCreateOU.Text = "";
                 LdapDomain ldapsetup = configxmlsetup.getDomain(1);
@@ -570,7 +570,7 @@ namespace GALSync
                     nodeImportSelected.Expand();
                     for (int i = 0; i < nodeImportSelected.Nodes.Count; i++)
                     {
-                        if (nodeImportSelected.Nodes[i].Tag.ToString().Equals(outName))
+                        if (nodeImportSelected.Nodes[i].Tag.ToString().Equals(ouGuid))
                         {
                             nodeImportSelected.Nodes[i].Checked = true;
                         }

@@ -27,7 +27,7 @@ namespace GALSync
 				{
 					if(lvSetupADExportProperties.Items[i].Checked == true)
 					{
-						chkdProperties.Add(lvSetupADExportProperties.Items[i].SubItems[1].Text.ToString());
+						chkdProperties.Add(lvSetupADExportProperties.Items[i].SubItems[1].Text);
 					}
 				}
 				configxmlsetup.setPropertiesExport(ldapsetup,chkdProperties);
@@ -126,9 +126,8 @@ namespace GALSync
 						btnSetupADExportLdapShow.Enabled = false;
 						List<LdapDomain> LdapDomains = configxmlsetup.allDomains();
 						listViewSetupADExportDomains.Items.Clear();
-						foreach(LdapDomain ldomain in LdapDomains)
+						foreach(LdapDomain domain in LdapDomains)
 						{
-							LdapDomain domain = ldomain;
 							ListViewItem lviDomain = new ListViewItem(domain.Id.ToString());
 							lviDomain.SubItems.Add(domain.Path);
 							lviDomain.SubItems.Add(domain.User);
@@ -472,7 +471,7 @@ namespace GALSync
 				Splash.Footer.Text = "Please wait";
 				Splash.Show();
 				Application.DoEvents();
-				String fileName = saveFileDialog.FileName.ToString();
+				String fileName = saveFileDialog.FileName;
 				configxmlsetup.generateAsymmetricPair(fileName);
 				Splash.Close();
 				if(DialogResult.Yes == MessageBox.Show("Would you like to send the key to your partner?","Send key.",MessageBoxButtons.YesNo,MessageBoxIcon.Question))
@@ -516,7 +515,7 @@ namespace GALSync
 				Splash.Footer.Text = "Please wait";
 				Splash.Show();
 				Application.DoEvents();
-				String fileName = openFileDialog.FileName.ToString();
+				String fileName = openFileDialog.FileName;
 				configxmlsetup.importPublicKey(fileName);
 				Splash.Close();
 			}
@@ -839,8 +838,8 @@ namespace GALSync
 				}
 				if(saveFileDialog.ShowDialog() ==  DialogResult.OK)
 				{
-					txtSetupObjectFileName.Text = saveFileDialog.FileName.ToString();
-					configxmlsetup.setDataFileName(saveFileDialog.FileName.ToString());
+					txtSetupObjectFileName.Text = saveFileDialog.FileName;
+					configxmlsetup.setDataFileName(saveFileDialog.FileName);
 				}
 				#endregion
 			}
@@ -863,8 +862,8 @@ namespace GALSync
 				}
 				if(openFileDialog.ShowDialog() ==  DialogResult.OK)
 				{
-					txtSetupObjectFileName.Text = openFileDialog.FileName.ToString();
-					configxmlsetup.setDataFileName(openFileDialog.FileName.ToString());
+					txtSetupObjectFileName.Text = openFileDialog.FileName;
+					configxmlsetup.setDataFileName(openFileDialog.FileName);
 				}
 				#endregion
 			}

@@ -182,12 +182,12 @@ namespace GALSync
         private string licSerialkey = "ooo-ooooo-ooo";
 
         private string strXmlFilter = "XML-Files (*.xml)|*.xml|All Files (*.*)|*.*)";
-        private string strGSconsolePath = Path.Combine(Application.StartupPath.ToString(), "GSconsole.exe");
+        private string strGSconsolePath = Path.Combine(Application.StartupPath, "GSconsole.exe");
 
-        private string strInitialProfiles = Application.StartupPath.ToString() + "\\Profiles";
-        private string strInitialKeys = Application.StartupPath.ToString() + "\\Keys";
-        private string strInitialExport = Application.StartupPath.ToString() + "\\Export";
-        private string strInitialImport = Application.StartupPath.ToString() + "\\Import";
+        private string strInitialProfiles = Application.StartupPath + "\\Profiles";
+        private string strInitialKeys = Application.StartupPath + "\\Keys";
+        private string strInitialExport = Application.StartupPath + "\\Export";
+        private string strInitialImport = Application.StartupPath + "\\Import";
 
         private LdapDomain ldapsetup = null;
 
@@ -266,7 +266,7 @@ namespace GALSync
             lblAboutContactsText.Text = licContacts;
             lblAboutSerialText.Text = licSerialkey;
 
-            this.Text = Application.ProductName.ToString();
+            this.Text = Application.ProductName;
 
             listViewSetupProfile.Columns.Add("");
             listViewSetupProfile.Columns[0].Width = 25;

@@ -163,7 +163,7 @@ namespace GALSync
                 share.sharepassword = txtSharePassword.ProtectedText;
                 try
                 {
-                    if (share.sharefolder.ToString().StartsWith("\\\\"))
+                    if (share.sharefolder.StartsWith("\\\\"))
                     {
                         string strTestfile = configxml.writeTestfile();
                         if (File.Exists(strTestfile) && (!bTestSuccess))
