@@ -17,7 +17,7 @@ namespace GALSync
 		#region private void tvSetupADExportObjects_AfterChoose()
 		private void tvSetupADExportObjects_AfterChoose()
 		{
-			if (bDontChance == false)
+			if (bDontChange == false)
 			{
 
 				List<String> chkdProperties = new List<String>();

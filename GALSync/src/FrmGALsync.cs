@@ -193,7 +193,7 @@ namespace GALSync
 
         private int preselectedproperties = 7;
         private bool bAll = false;
-        private bool bDontChance = false;
+        private bool bDontChange = false;
         private bool bLoadingDomains = false;
 
         private TreeNode nodeImportSelected = null;
