@@ -59,7 +59,7 @@ namespace GALSync
 
         #region Events
 
-        /// <summary>Pass parameters to ConfigFileExchanger.</summary>
+        /// <summary>Pass parameters to ConfigFileHandler.</summary>
         private void btnShareOk_Click(object sender, EventArgs e)
         {
             if ((!(string.IsNullOrEmpty(txtSharePath.Text))) && (!(string.IsNullOrEmpty(txtShareDomain.Text))) && (!(string.IsNullOrEmpty(txtShareUser.Text))) && (!(string.IsNullOrEmpty(txtSharePassword.ProtectedText))))
