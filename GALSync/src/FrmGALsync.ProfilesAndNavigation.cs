@@ -731,16 +731,16 @@ namespace GALSync
             lvSetupADExportProperties.Items.Clear();
             chkSetupADExportProperties.Checked = false;
             chkSetupADExportProperties.Enabled = false;
-            int domainCount1 = listViewSetupADExportDomains.Items.Count;
+            int domainCountBefore = listViewSetupADExportDomains.Items.Count;
             FrmLdap frmexportldap = new FrmLdap(configxmlsetup);
             frmexportldap.ShowDialog();
             configxmlsetup = frmexportldap.getConfigFile();
             frmexportldap.Dispose();
             loadDomains();
-            int domainCount2 = listViewSetupADExportDomains.Items.Count;
-            if (domainCount1 < domainCount2)
+            int domainCountAfter = listViewSetupADExportDomains.Items.Count;
+            if (domainCountBefore < domainCountAfter)
             {
-                listViewSetupADExportDomains.Items[domainCount2 - 1].Checked = true;
+                listViewSetupADExportDomains.Items[domainCountAfter - 1].Checked = true;
             }
         }
         private void btnSetupADExportLdapEdit_Click(object sender, EventArgs e)

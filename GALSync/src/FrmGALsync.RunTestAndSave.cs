@@ -76,8 +76,7 @@ namespace GALSync
 
                         while (!process.StandardOutput.EndOfStream)
                         {
-                            string str = process.StandardOutput.ReadLine();
-                            txtRunStandardOutput.AppendText(str + "\r\n");
+                            txtRunStandardOutput.AppendText(process.StandardOutput.ReadLine() + "\r\n");
                             Application.DoEvents();
                         }
                         process.WaitForExit();
@@ -125,8 +124,7 @@ namespace GALSync
 
                         while (!process.StandardOutput.EndOfStream)
                         {
-                            string str = process.StandardOutput.ReadLine();
-                            txtTestStandardOutput.AppendText(str + "\r\n");
+                            txtTestStandardOutput.AppendText(process.StandardOutput.ReadLine() + "\r\n");
                             Application.DoEvents();
                         }
                         process.WaitForExit();
@@ -214,8 +212,8 @@ namespace GALSync
                         }
                         smtpsetup.ShowDialog();
                         smtp = smtpsetup.getSMTP();
-                        bool save = smtpsetup.getOK();
-                        if (smtp != null && save == true)
+                        bool ok = smtpsetup.getOK();
+                        if (smtp != null && ok == true)
                         {
                             bOk = sendMailKeyFile(smtp, securityKeyFile);
                         }
@@ -233,8 +231,7 @@ namespace GALSync
             bool bRet = false;
             try
             {
-                string strSMTPHost = smtp.SMTPHost.ToString();
-                System.Net.Mail.SmtpClient client = new System.Net.Mail.SmtpClient(strSMTPHost);
+                System.Net.Mail.SmtpClient client = new System.Net.Mail.SmtpClient(smtp.SMTPHost.ToString());
 
                 client.DeliveryMethod = SmtpDeliveryMethod.Network;
                 MailMessage email = new MailMessage();
@@ -550,8 +547,8 @@ namespace GALSync
             if (!String.IsNullOrEmpty(ouGuid))
             {
                 txtSetupADCreateOU.Text = "";
-                LdapDomain ldapsetup = configxmlsetup.getDomain(1);
-                if (ldapsetup == null)
+                LdapDomain domain = configxmlsetup.getDomain(1);
+                if (domain == null)
                 {
                     MessageBox.Show("Please enter data for connecting a domain.", "No data", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
@@ -562,8 +559,8 @@ namespace GALSync
                     popup.Footer.Text = "Please wait.";
                     popup.Show();
                     Application.DoEvents();
-                    ldapsetup.Path = checkLDAPprefix(ldapsetup.Path);
-                    configxmlsetup.editDomain(ldapsetup);
+                    domain.Path = checkLDAPprefix(domain.Path);
+                    configxmlsetup.editDomain(domain);
                     loadSetupADImportCheckedTreeView(configxmlsetup.getDomain(1));
                     saveSetupADImportDomain();
                     popup.Close();

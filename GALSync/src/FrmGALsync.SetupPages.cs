@@ -431,7 +431,7 @@ namespace GALSync
 						try
 						{
 							
-							Process p = Process.Start(new System.Diagnostics.ProcessStartInfo ("notepad.exe") { Arguments = "\"" + strLogFilePath + "\"", RedirectStandardOutput = true, UseShellExecute = false, CreateNoWindow=true});
+							Process.Start(new System.Diagnostics.ProcessStartInfo ("notepad.exe") { Arguments = "\"" + strLogFilePath + "\"", RedirectStandardOutput = true, UseShellExecute = false, CreateNoWindow=true});
 						}catch(Exception Ex)
 						{
 							MessageBox.Show("Can not open notepad. " + Ex.Message.ToString() ,"Error");
@@ -515,8 +515,7 @@ namespace GALSync
 				Splash.Footer.Text = "Please wait";
 				Splash.Show();
 				Application.DoEvents();
-				String fileName = openFileDialog.FileName;
-				configxmlsetup.importPublicKey(fileName);
+				configxmlsetup.importPublicKey(openFileDialog.FileName);
 				Splash.Close();
 			}
 		}
@@ -874,19 +873,19 @@ namespace GALSync
 		#region private void btnSetupFTPConfiguration_Click(object sender, System.EventArgs e)
 		private void btnSetupFTPConfiguration_Click(object sender, System.EventArgs e)
 		{
-			FrmFTPTransfer FTP = new FrmFTPTransfer(configxmlsetup);
-			FTP.ShowDialog();
-			configxmlsetup = FTP.getConfigFile();
-			FTP.Dispose();
+			FrmFTPTransfer frmFTPTransfer = new FrmFTPTransfer(configxmlsetup);
+			frmFTPTransfer.ShowDialog();
+			configxmlsetup = frmFTPTransfer.getConfigFile();
+			frmFTPTransfer.Dispose();
 		}
 		#endregion
 		#region private void btnSetupFileShareConfiguration_Click(object sender, System.EventArgs e)
 		private void btnSetupFileShareConfiguration_Click(object sender, System.EventArgs e)
 		{
-			FrmShareTransfer FileShare = new FrmShareTransfer(configxmlsetup);
-			FileShare.ShowDialog();
-			configxmlsetup = FileShare.getConfigFile();
-			FileShare.Dispose();
+			FrmShareTransfer frmShareTransfer = new FrmShareTransfer(configxmlsetup);
+			frmShareTransfer.ShowDialog();
+			configxmlsetup = frmShareTransfer.getConfigFile();
+			frmShareTransfer.Dispose();
 		}
 		#endregion
 		#region private void rbSetupTransferManual_CheckedChanged(object sender, System.EventArgs e)

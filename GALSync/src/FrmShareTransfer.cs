@@ -187,11 +187,10 @@ namespace GALSync
                                 bTestSuccess = false;
                             }
 
-                            Boolean bDelFiles = false;
                             try
                             {
                                 // delete temporary files on share
-                                bDelFiles = configxml.deleteFileOnShare(share);
+                                configxml.deleteFileOnShare(share);
                             }
                             catch (Exception)
                             {
