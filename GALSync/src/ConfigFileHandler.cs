@@ -447,9 +447,9 @@ namespace GALSync
             {
                 // the key file first: the profile takes the key only when its file is written
                 string symmetricKey = this.CreateSessionKeyString();
-                XmlDocument akeyDoc = new XmlDocument();
-                akeyDoc.LoadXml(symmetricKey);
-                akeyDoc.Save(fileNameSymmetricKey);
+                XmlDocument keyDocument = new XmlDocument();
+                keyDocument.LoadXml(symmetricKey);
+                keyDocument.Save(fileNameSymmetricKey);
 
                 xmlNode = xmlDoc.SelectSingleNode(xpath);
                 if (xmlNode == null)
@@ -482,10 +482,9 @@ namespace GALSync
             RijndaelManaged RMCrypto = new RijndaelManaged();
             RMCrypto.GenerateIV();
             RMCrypto.GenerateKey();
-            string keyValue = String.Format(
+            return String.Format(
                 "<RijndaelManagedKey format='B64'><Key>{0}</Key><IV>{1}</IV></RijndaelManagedKey>",
                 Convert.ToBase64String(RMCrypto.Key), Convert.ToBase64String(RMCrypto.IV));
-            return keyValue;
         }
         public RijndaelManaged GetSessionKey(string sessionKeyString)
         {
@@ -1145,8 +1144,7 @@ namespace GALSync
                             foreach (System.DirectoryServices.SearchResult adResult in adSearcher.FindAll())
                             {
                                 DirectoryEntry de = adResult.GetDirectoryEntry();
-                                DirectoryEntry child = new DirectoryEntry();
-                                child = de.Children.Add("OU=" + name, "organizationalUnit");
+                                DirectoryEntry child = de.Children.Add("OU=" + name, "organizationalUnit");
                                 try
                                 {
                                     child.CommitChanges();
@@ -1192,9 +1190,9 @@ namespace GALSync
 
         private string Guid2OctetString(string objectGuid)
         {
-            System.Guid Guid = new System.Guid(objectGuid);
+            System.Guid guid = new System.Guid(objectGuid);
 
-            byte[] byteGUID = Guid.ToByteArray();
+            byte[] byteGUID = guid.ToByteArray();
             string hexGUID = "";
             foreach (byte b in byteGUID)
             {
@@ -2641,8 +2639,7 @@ namespace GALSync
             bool back = false;
             try
             {
-                IntPtr userHandle = new IntPtr(0);
-                userHandle = IntPtr.Zero;
+                IntPtr userHandle = IntPtr.Zero;
 
                 bool loggedIn = LogonUser(
                                     user, domain, System.Text.Encoding.UTF8.GetString(System.Security.Cryptography.ProtectedData.Unprotect(
@@ -2691,8 +2688,7 @@ namespace GALSync
             bool back = false;
             try
             {
-                IntPtr userHandle = new IntPtr(0);
-                userHandle = IntPtr.Zero;
+                IntPtr userHandle = IntPtr.Zero;
 
                 bool loggedIn = LogonUser(
                                     user, domain, System.Text.Encoding.UTF8.GetString(System.Security.Cryptography.ProtectedData.Unprotect(
@@ -2845,8 +2841,7 @@ namespace GALSync
             bool back = false;
             try
             {
-                string smtpHost = smtp.SMTPHost.ToString();
-                SmtpClient mailer = new SmtpClient(smtpHost);
+                SmtpClient mailer = new SmtpClient(smtp.SMTPHost.ToString());
                 mailer.DeliveryMethod = SmtpDeliveryMethod.Network;
                 MailMessage message = new MailMessage();
                 if (!String.IsNullOrEmpty(smtp.From.ToString()))
@@ -3116,12 +3111,12 @@ namespace GALSync
             return rootTreeNode;
         }
 
-        private int getImageIndex(object[] ocarray)
+        private int getImageIndex(object[] objectClasses)
         {
             int imageIndex = 0;
-            if (ocarray.Length > 0)
+            if (objectClasses.Length > 0)
             {
-                foreach (object objectClass in ocarray)
+                foreach (object objectClass in objectClasses)
                 {
                     if (objectClass.ToString().ToLower().Contains("user"))
                     {
