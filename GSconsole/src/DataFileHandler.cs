@@ -579,7 +579,7 @@ namespace GSconsole
                                         string username = null;
                                         if (!String.IsNullOrEmpty(domain.User.ToString()))
                                         {
-                                            username = domain.User.ToString();
+                                            username = domain.User;
                                         }
                                         string password = null;
                                         if (!String.IsNullOrEmpty(domain.Password.ToString()))
@@ -718,8 +718,7 @@ namespace GSconsole
                 int i = 0;
                 String domainC = "GC" + domain.Path.Substring(4,
                     domain.Path.Length - 4);
-                String query = "";
-                query = "SELECT cn";
+                String query = "SELECT cn";
                 query = query + " from '" + domainC + "' WHERE targetAddress = '" + escapeQueryValue(email) + "' or mail = '" + escapeQueryValue(email.Substring(5, email.Length - 5)) + "' "; 
 
                 // execute query
@@ -774,8 +773,7 @@ namespace GSconsole
                 int i = 0;
                 String domainC = "GC" + domain.Path.Substring(4,
                     domain.Path.Length - 4);
-                String query = "";
-                query = "SELECT cn";
+                String query = "SELECT cn";
                 query = query + " from '" + domainC + "' WHERE cn = '" + escapeQueryValue(cn) + "' ";
 
                 // execute query
@@ -921,10 +919,10 @@ namespace GSconsole
                             if (!nodeExists && !String.IsNullOrEmpty(objectGuid))
                             {
                                 //object with this email address does not exist => delete the object in AD
-                                string objectGUID = Guid2OctetString(objectGuid);
+                                string octetGuid = Guid2OctetString(objectGuid);
                                 Logger.Log(LogEintragTyp.ProcessData, 746, "objectGUID=" + objectGuid);
                                 Logger.Log(LogEintragTyp.DirectoryData, 747, "objectGUID=" + objectGuid);
-                                DirectorySearcher ds = new DirectorySearcher("objectGUID=" + objectGUID);
+                                DirectorySearcher ds = new DirectorySearcher("objectGUID=" + octetGuid);
                                 ds.SearchRoot = node;
                                 ds.SearchScope = SearchScope.Subtree;
                                 try
@@ -984,10 +982,10 @@ namespace GSconsole
                     {
                         string objectGuid = listContacts[i][0];
                         // read ad object
-                        string objectGUID = Guid2OctetString(objectGuid);
+                        string octetGuid = Guid2OctetString(objectGuid);
                         Logger.Log(LogEintragTyp.ProcessData, 751, "objectGUID=" + objectGuid);
                         Logger.Log(LogEintragTyp.DirectoryData, 752, "objectGUID=" + objectGuid);
-                        DirectorySearcher ds = new DirectorySearcher("objectGUID=" + objectGUID);
+                        DirectorySearcher ds = new DirectorySearcher("objectGUID=" + octetGuid);
                         ds.SearchRoot = node;
                         ds.SearchScope = SearchScope.Subtree;
                         try
@@ -1208,15 +1206,15 @@ namespace GSconsole
                     {
                         if (!String.IsNullOrEmpty(ruleEntry[1]))
                         {
-                            returnValue = ruleEntry[1].ToString() + returnValue;
+                            returnValue = ruleEntry[1] + returnValue;
                         }
                         if (!String.IsNullOrEmpty(ruleEntry[2]))
                         {
-                            returnValue = returnValue + ruleEntry[2].ToString();
+                            returnValue = returnValue + ruleEntry[2];
                         }
                         if (!String.IsNullOrEmpty(ruleEntry[3]) && ruleEntry[4] != null)
                         {
-                            returnValue = returnValue.Replace(ruleEntry[3].ToString(), ruleEntry[4].ToString());
+                            returnValue = returnValue.Replace(ruleEntry[3], ruleEntry[4]);
                         }
                     }
                 }
@@ -1266,7 +1264,7 @@ namespace GSconsole
                 // add all object properties to prepared arry for import (compare results => write modified propertiesonly)
                 limit++;
 
-                DirectoryEntry objNewObject = new DirectoryEntry();
+                DirectoryEntry objNewObject;
 
                 Logger.Log(LogEintragTyp.DirectoryData, 240, "Analyse  " + child.Attributes[XmlNodeTextAtt].Value.ToString());
                 objNewObject = node.Children.Add(ldapcn, "Contact");
@@ -1660,8 +1658,8 @@ namespace GSconsole
                                 if (listObjects[x][1].ToString().Contains(foundObjectDN)
                                     && !listObjects[x][0].ToString().Equals(objectGuid))
                                 {
-                                    String foundOU = listObjects[x][1].ToString();
-                                    Console.WriteLine("Found " + foundOU);
+                                    String childObjectDN = listObjects[x][1].ToString();
+                                    Console.WriteLine("Found " + childObjectDN);
                                     // 2 = group
                                     if (listObjects[x][4].ToString().Equals("2"))
                                     {
@@ -1713,8 +1711,7 @@ namespace GSconsole
                     for (int i = 0; i < deNode.Properties["member"].Count; i++)
                     {
                         getCPUTime();
-                        string strMember = (string)deNode.Properties["member"][i];
-                        listMembers.Add(strMember);
+                        listMembers.Add((string)deNode.Properties["member"][i]);
                     }
                     if (listMembers.Count > 0)
                     {
@@ -1744,8 +1741,8 @@ namespace GSconsole
             try
             {
                 DirectoryEntry node = new DirectoryEntry();
-                String val = importOUpath.Substring(importOUpath.ToLower().IndexOf("dc="));
-                node.Path = "LDAP://CN=Microsoft Exchange,CN=Services,CN=Configuration," + val;
+                String domainDN = importOUpath.Substring(importOUpath.ToLower().IndexOf("dc="));
+                node.Path = "LDAP://CN=Microsoft Exchange,CN=Services,CN=Configuration," + domainDN;
                 if (!String.IsNullOrEmpty(domain.User))
                 {
                     node.Username = domain.User;
@@ -1811,8 +1808,7 @@ namespace GSconsole
                 int i = 0;
 
                 string domainC = domain.Path;
-                String query = "";
-                query = "SELECT ";
+                String query = "SELECT ";
                 //all properties ( Outlook )
                 if (fallunterscheidung == 0)
                 {
@@ -1846,7 +1842,7 @@ namespace GSconsole
                 string username = null;
                 if (!String.IsNullOrEmpty(domain.User.ToString()))
                 {
-                    username = domain.User.ToString();
+                    username = domain.User;
                 }
                 string password = null;
                 if (!String.IsNullOrEmpty(domain.Password.ToString()))
@@ -2051,8 +2047,8 @@ namespace GSconsole
                             if (listObjects[x][1].ToString().Contains(foundObjectDN)
                                 && !listObjects[x][0].ToString().Equals(objectGuid))
                             {
-                                String foundOU = listObjects[x][1].ToString();
-                                Console.WriteLine("Found " + foundOU);
+                                String childObjectDN = listObjects[x][1].ToString();
+                                Console.WriteLine("Found " + childObjectDN);
                                 // 1=user 2=group 3=contact
                                 if (!listObjects[x][4].ToString().Equals("0"))
                                 {
@@ -2338,8 +2334,7 @@ namespace GSconsole
 
         public List<string[]> getPropertiesImport()
         {
-            List<string[]> propertiesList = new List<string[]>();
-            propertiesList = null;
+            List<string[]> propertiesList = null;
             string sXPathQuery = "/xmlconfig/domains/domain";
             try
             {
@@ -2883,13 +2878,11 @@ namespace GSconsole
         // pack with gzip
         private string gpacken()
         {
-            string source = "";
             string target = "";
             try
             {
-                source = dataFile;
                 //read filestram for complression
-                System.IO.FileStream sourceFile = new System.IO.FileStream(source, System.IO.FileMode.Open);
+                System.IO.FileStream sourceFile = new System.IO.FileStream(dataFile, System.IO.FileMode.Open);
                 target = dataFile.Substring(0, dataFile.Length - 4) + ".gzip";
                 // write compression stream to target    
                 System.IO.FileStream targetFile = new System.IO.FileStream(target, System.IO.FileMode.Create);
@@ -2915,23 +2908,21 @@ namespace GSconsole
         {
             try
             {
-                string source = gzDataFile;
-                //read filestram for complression
-                System.IO.FileStream sourceFile = new System.IO.FileStream(source, System.IO.FileMode.Open);
-                string target = dataFile;
+                                //read filestram for complression
+                System.IO.FileStream sourceFile = new System.IO.FileStream(gzDataFile, System.IO.FileMode.Open);
                 // write compression stream to target    
-                System.IO.FileStream targetFile = new System.IO.FileStream(target, System.IO.FileMode.Create);
-                System.IO.Compression.GZipStream Compressor = new System.IO.Compression.GZipStream(sourceFile,
+                System.IO.FileStream targetFile = new System.IO.FileStream(dataFile, System.IO.FileMode.Create);
+                System.IO.Compression.GZipStream decompressor = new System.IO.Compression.GZipStream(sourceFile,
                     System.IO.Compression.CompressionMode.Decompress);
                 byte[] buffer = new byte[1024];
                 int nRead;
                 // Read the file and read through the entire source file in an incremental fashion
-                while ((nRead = Compressor.Read(buffer, 0, buffer.Length)) != 0)
+                while ((nRead = decompressor.Read(buffer, 0, buffer.Length)) != 0)
                 {
                     targetFile.Write(buffer, 0, nRead);			//Write the decompressed file 
                 }
                 targetFile.Close();				//Close the file we are writing to
-                Compressor.Close();				//Close the zipped file 
+                decompressor.Close();				//Close the zipped file 
             }
             catch (Exception)
             {
@@ -2945,8 +2936,8 @@ namespace GSconsole
 
         private String Guid2OctetString(String objectGuid)
         {
-            Guid TestGuid = new Guid(objectGuid);
-            byte[] blobGUID = TestGuid.ToByteArray();
+            Guid guid = new Guid(objectGuid);
+            byte[] blobGUID = guid.ToByteArray();
             String strGUID = "";
             foreach (byte b in blobGUID) strGUID += "\\" + b.ToString("x2");
             return strGUID;
@@ -3152,11 +3143,11 @@ namespace GSconsole
                 {
                     strExchangeServer = strExchangeServer + "/";
                 }
-                string strPasswordServiceAccount = Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(strServiceAccountPassword), null,
+                string password = Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(strServiceAccountPassword), null,
                     DataProtectionScope.LocalMachine));
 
                 NetworkCredential myCredentials =
-                    new NetworkCredential(strServiceAccount, strPasswordServiceAccount, pstrDomain);
+                    new NetworkCredential(strServiceAccount, password, pstrDomain);
 
                 Independentsoft.Webdav.Exchange.WebdavSession session =
                     new Independentsoft.Webdav.Exchange.WebdavSession(myCredentials);
@@ -3210,16 +3201,16 @@ namespace GSconsole
 
                 Independentsoft.Webdav.Exchange.Sql.From fromStatement = new Independentsoft.Webdav.Exchange.Sql.From(mailbox.Inbox);
                 Independentsoft.Webdav.Exchange.Sql.Where whereStatement = new Independentsoft.Webdav.Exchange.Sql.Where();
-                Independentsoft.Webdav.Exchange.Sql.Condition cond1 =
+                Independentsoft.Webdav.Exchange.Sql.Condition messageCondition =
                     new Independentsoft.Webdav.Exchange.Sql.Condition(Independentsoft.Webdav.Exchange.Properties.ItemProperty.ContentClass,
                     Independentsoft.Webdav.Exchange.Sql.Operator.Equals, Independentsoft.Webdav.Exchange.ContentClassType.Message);
-                Independentsoft.Webdav.Exchange.Sql.Condition cond2 =
+                Independentsoft.Webdav.Exchange.Sql.Condition attachmentCondition =
                     new Independentsoft.Webdav.Exchange.Sql.Condition(Independentsoft.Webdav.Exchange.Properties.MessageProperty.HasAttachment,
                     Independentsoft.Webdav.Exchange.Sql.Operator.Equals, true);
 
-                whereStatement.Add(cond1);
+                whereStatement.Add(messageCondition);
                 whereStatement.Add(Independentsoft.Webdav.Exchange.Sql.LogicalOperator.And);
-                whereStatement.Add(cond2);
+                whereStatement.Add(attachmentCondition);
                 Independentsoft.Webdav.Exchange.Sql.OrderBy orderBy =
                     new Independentsoft.Webdav.Exchange.Sql.OrderBy(Independentsoft.Webdav.Exchange.Properties.MessageProperty.DateReceived,
                     Independentsoft.Webdav.Exchange.Sql.Order.Descending);
@@ -3258,16 +3249,16 @@ namespace GSconsole
                         {
                             Logger.Log(LogEintragTyp.Information, 736, "Try to download the attachment: " + fileName.ToString());
                             string gzDatafilePath = strDataFilePath.Substring(0, strDataFilePath.LastIndexOf(".")) + ".gzip";
-                            System.IO.FileStream fileSource = new
+                            System.IO.FileStream targetFile = new
                             System.IO.FileStream(gzDatafilePath, System.IO.FileMode.Create);
                             System.IO.Stream stream = resource.GetInputStream(attachmentArray[count].Address);
                             byte[] buffer = new byte[4096];
                             int read = 0;
                             while ((read = stream.Read(buffer, 0, buffer.Length)) > 0)
                             {
-                                fileSource.Write(buffer, 0, read);
+                                targetFile.Write(buffer, 0, read);
                             }
-                            fileSource.Close();
+                            targetFile.Close();
                             stream.Close();
 
                             Logger.Log(LogEintragTyp.Information, 736, "Finished to download the attachment: " + fileName.ToString());
@@ -3287,8 +3278,7 @@ namespace GSconsole
                         }
                     }
                     //create archiv
-                    Boolean exists = resource.Exists(postboxUrl + strArchiveFolder);
-                    if (!exists)
+                    if (!resource.Exists(postboxUrl + strArchiveFolder))
                     {
                         resource.CreateFolder(postboxUrl + strArchiveFolder);
                     }
@@ -3390,8 +3380,7 @@ private const int LOGON32_LOGON_NEW_CREDENTIALS = 9;
         {
             try
             {
-                IntPtr tokenHandle = new IntPtr(0);  
-                tokenHandle = IntPtr.Zero;
+                IntPtr tokenHandle = IntPtr.Zero;
 
                 if (LogonUser(user, domain, Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(password), null,
                     DataProtectionScope.LocalMachine)), LOGON32_LOGON_NEW_CREDENTIALS, 
@@ -3499,7 +3488,6 @@ private const int LOGON32_LOGON_NEW_CREDENTIALS = 9;
         {
             FtpTransfer ftp = getFTP();
             WebProxy proxy = null;
-            NetworkCredential cred = null;
             if (ftp != null)
             {
                 Logger.Log(LogEintragTyp.Information, 620, "Start to conntecting FTP server");
@@ -3547,8 +3535,7 @@ private const int LOGON32_LOGON_NEW_CREDENTIALS = 9;
 
                 if (!String.IsNullOrEmpty(username))
                 {
-                    cred = new NetworkCredential(username, password);
-                    webClient.Credentials = cred;
+                    webClient.Credentials = new NetworkCredential(username, password);
                 }
 
                 try
