@@ -427,7 +427,7 @@ namespace GALSync
         }
         #endregion Setup
 
-        #region Direcetory
+        #region Directory
         private void lvSetupADExportProperties_ItemCheck(object sender, ItemCheckEventArgs e)
         {
             try
@@ -580,7 +580,7 @@ namespace GALSync
             txtSetupADImportLdapPath.Text = listboxDomain.Text;
         }
 
-        #endregion Direcetory
+        #endregion Directory
 
         #endregion Events
 

@@ -3,7 +3,7 @@ using System;
 namespace GALSync
 {
     /// <summary>
-    /// The kind of selection, whether you read/write groups or objects. Based on his, you create the corresponding sync
+    /// The kind of selection, whether you read/write groups or objects. Based on this, you create the corresponding sync
     /// lists
     /// </summary>
     public enum SelectOption
