@@ -2908,7 +2908,7 @@ namespace GSconsole
         {
             try
             {
-                                //read filestram for complression
+                //read filestram for complression
                 System.IO.FileStream sourceFile = new System.IO.FileStream(gzDataFile, System.IO.FileMode.Open);
                 // write compression stream to target    
                 System.IO.FileStream targetFile = new System.IO.FileStream(dataFile, System.IO.FileMode.Create);
