@@ -127,6 +127,24 @@ namespace GALsync.Tests
             Assert.DoesNotContain("Max Hidden", data);
             Assert.DoesNotContain("Nora Private", data);
             Assert.DoesNotContain("Paul Nomail", data);
+
+            // an apostrophe in the name, the object checked itself and through its OU: written once
+            string ldif = Path.Combine(Path.GetTempPath(), "oneil.ldif");
+            string dn = "CN=Pat O'Neil,OU=Staff,DC=corp,DC=example";
+            File.WriteAllText(ldif, "dn: " + dn + "\nobjectClass: user\ncn: Pat O'Neil\nname: Pat O'Neil\ndistinguishedName: " + dn +
+                "\nmail: pat.oneil@corp.example\nobjectGUID:: " + Convert.ToBase64String(new Guid("c0000000-0000-4000-8000-0000000000a1").ToByteArray()) + "\n");
+            Ldap("ldapadd", "-f", ldif);
+            try
+            {
+                string output = Run(Variant("export-objects", root => root.SelectSingleNode("domains/domain").InnerXml +=
+                    "<node1 text=\"CN=Pat O'Neil\" checkstate=\"1\" objectGUID=\"c0000000-0000-4000-8000-0000000000a1\" />"));
+                Assert.DoesNotContain(" Error ", output);
+                Assert.Single(Regex.Matches(File.ReadAllText(DataFile("Export", "export-objects")), "distinguishedName=\"CN=Pat O&apos;Neil|distinguishedName=\"CN=Pat O'Neil"));
+            }
+            finally
+            {
+                Ldap("ldapdelete", dn);
+            }
         }
 
         [Fact]

@@ -78,6 +78,23 @@ namespace GALsync.Tests
         [Fact]
         public void MailExportSendsTheDataFileAndImportTakesItFromTheMailboxIntoTheArchive()
         {
+            // a damaged archive in the newest mail: nothing is imported, the mail stays in the Inbox
+            string damaged = "transfer-mail-damaged " + Guid.NewGuid();
+            File.WriteAllText(Path.Combine(dir, "damagedData.gzip"), "not gzip");
+            using (var mail = new System.Net.Mail.MailMessage("galsync@corp.example", "galsync@partner.example", damaged, "Datafile"))
+            using (var smtp = new System.Net.Mail.SmtpClient("127.0.0.1"))
+            {
+                mail.Attachments.Add(new System.Net.Mail.Attachment(Path.Combine(dir, "damagedData.gzip")));
+                smtp.Send(mail);
+            }
+            string mailbox = "<mailbox exchangeserver=\"http://127.0.0.1/exchange\" logonname=\"galsync\" domain=\"PARTNER\" username=\"svc\" password=\"" +
+                Protect("any") + "\"/>";
+            string output = Run(Profile("transfer-maildamaged-import", "import", "email", mailbox, ""));
+            Assert.Contains("Finished to download the attachment: damagedData.gzip", output);
+            Assert.DoesNotContain("Load data file", output);
+            Assert.Empty(Mails(".GALsyncArchiv", damaged));
+            File.Delete(Mails("", damaged).Single());
+
             string subject = "transfer-mail " + Guid.NewGuid();
             Run(Profile("transfer-mail-export", "export", "email", "<smtp smtphost=\"127.0.0.1\" from=\"galsync@corp.example\" " +
                 "to=\"galsync@partner.example\" cc=\"\" bc=\"\" subject=\"" + subject + "\"/>", ""));
@@ -85,8 +102,7 @@ namespace GALsync.Tests
             Assert.Single(sent);
             Assert.Contains("filename=transfer-mail-exportData.gzip", File.ReadAllText(sent[0]));
 
-            string output = Run(Profile("transfer-mail-import", "import", "email", "<mailbox exchangeserver=\"http://127.0.0.1/exchange\" " +
-                "logonname=\"galsync\" domain=\"PARTNER\" username=\"svc\" password=\"" + Protect("any") + "\"/>", ""));
+            output = Run(Profile("transfer-mail-import", "import", "email", mailbox, ""));
             Assert.Contains("Finished to download the attachment: transfer-mail-exportData.gzip", output);
             AssertImported(output);
             Assert.Equal(File.ReadAllText(DataFile("transfer-mail-export")), File.ReadAllText(DataFile("transfer-mail-import")));
@@ -115,6 +131,12 @@ namespace GALsync.Tests
             Assert.Contains("530", output);
             Assert.DoesNotContain("Import contacts successful.", output);
             Assert.DoesNotMatch(Contact, output);
+
+            // a host without ftp://: the data file of an earlier transfer is not imported again
+            File.Copy(Path.Combine(GSconsoleRunner.Data, "importData.xml"), DataFile("transfer-ftphost-import"));
+            output = Run(Profile("transfer-ftphost-import", "import", "ftp", string.Format(Ftp.Replace("ftp://", ""), Protect("galsync")), ""));
+            Assert.Contains(" Error 628 ", output);
+            Assert.DoesNotContain("Import contacts successful.", output);
         }
 
         private const string Share = "<share sharefolder=\"{0}\" sharedomain=\"PARTNER\" shareuser=\"svc\" sharepassword=\"{1}\"/>";
@@ -130,6 +152,12 @@ namespace GALsync.Tests
             string output = Run(Profile("transfer-share-import", "import", "fileshare", string.Format(Share, SharePath, Protect("any")), ""));
             Assert.Contains("Transfer file successfull.", output);
             AssertImported(output);
+
+            // a share that cannot be read: the data file of the earlier transfer is not imported again
+            File.Copy(DataFile("transfer-share-import"), DataFile("transfer-noshare-import"));
+            output = Run(Profile("transfer-noshare-import", "import", "fileshare", string.Format(Share, NoSharePath, Protect("any")), ""));
+            Assert.Contains(" Error 724 ", output);
+            Assert.DoesNotContain("Import contacts successful.", output);
         }
 
         [Fact]

@@ -490,7 +490,8 @@ namespace GSconsole
                                         ds.SearchScope = SearchScope.Subtree;
                                         try
                                         {
-                                            foreach (SearchResult srch in ds.FindAll())
+                                            using (SearchResultCollection results = ds.FindAll())
+                                            foreach (SearchResult srch in results)
                                             {
                                                 Logger.Log(LogEintragTyp.DirectoryData, 23, srch.Properties["distinguishedName"][0].ToString());
                                                 DirectoryEntry deNode = srch.GetDirectoryEntry();
@@ -666,6 +667,7 @@ namespace GSconsole
                                                 }
                                             }
                                         }
+                                        cn.Close();
                                         deleteContacts(rootDataNode, node, domain);
                                         Logger.Log(LogEintragTyp.Information, 41, rm.GetString("importprocesscomplited"));
                                         Logger.Log(LogEintragTyp.Summery, 720, "Import contacts successful.");
@@ -704,6 +706,12 @@ namespace GSconsole
         private static string escapeQueryValue(string value)
         {
             return value.Replace("'", "''");
+        }
+
+        //quote a value for an XPath query: XPath has no escape, an apostrophe is joined in with concat
+        private static string xpathLiteral(string value)
+        {
+            return value.Contains("'") ? "concat('" + value.Replace("'", "', \"'\", '") + "')" : "'" + value + "'";
         }
 
         //check email address in a GC
@@ -745,6 +753,7 @@ namespace GSconsole
                             returnValue = true;
                         }
                     }
+                    rs.Close();
                 }
                 catch (Exception ex)
                 {
@@ -800,6 +809,7 @@ namespace GSconsole
                             returnValue = true;
                         }
                     }
+                    rs.Close();
                 }
                 catch (Exception ex)
                 {
@@ -1968,6 +1978,7 @@ namespace GSconsole
                         Console.WriteLine("** ** ** ** **");
                         Console.WriteLine("");
                     }
+                    rs.Close();
                 }
                 catch (Exception ex)
                 {
@@ -1985,6 +1996,7 @@ namespace GSconsole
                         }
                     }
                 }
+                cn.Close();
             }
             catch (Exception ex)
             {
@@ -2160,7 +2172,7 @@ namespace GSconsole
                     //check if exists
                     try
                     {
-                        XmlNodeList exportedNodes = xmlDataDoc.SelectNodes("/xmlobjects/object[@distinguishedName='" + objAD[1].ToString() + "']");
+                        XmlNodeList exportedNodes = xmlDataDoc.SelectNodes("/xmlobjects/object[@distinguishedName=" + xpathLiteral(objAD[1].ToString()) + "]");
                         if (exportedNodes.Count > 0)
                         {
                             write = false;
@@ -2879,13 +2891,15 @@ namespace GSconsole
         private string gpacken()
         {
             string target = "";
+            System.IO.FileStream sourceFile = null;
+            System.IO.FileStream targetFile = null;
             try
             {
                 //read filestram for complression
-                System.IO.FileStream sourceFile = new System.IO.FileStream(dataFile, System.IO.FileMode.Open);
+                sourceFile = new System.IO.FileStream(dataFile, System.IO.FileMode.Open);
                 target = dataFile.Substring(0, dataFile.Length - 4) + ".gzip";
                 // write compression stream to target    
-                System.IO.FileStream targetFile = new System.IO.FileStream(target, System.IO.FileMode.Create);
+                targetFile = new System.IO.FileStream(target, System.IO.FileMode.Create);
                 System.IO.Compression.GZipStream Compressor = new System.IO.Compression.GZipStream(targetFile,
                     System.IO.Compression.CompressionMode.Compress);
                 byte[] buffer = new byte[1024];
@@ -2901,17 +2915,24 @@ namespace GSconsole
             catch (Exception)
             {
             }
+            finally
+            {
+                if (sourceFile != null) sourceFile.Close();
+                if (targetFile != null) targetFile.Close();
+            }
             return target;
         }
 
         private void gentpacken(string gzDataFile)
         {
+            System.IO.FileStream sourceFile = null;
+            System.IO.FileStream targetFile = null;
             try
             {
                 //read filestram for complression
-                System.IO.FileStream sourceFile = new System.IO.FileStream(gzDataFile, System.IO.FileMode.Open);
+                sourceFile = new System.IO.FileStream(gzDataFile, System.IO.FileMode.Open);
                 // write compression stream to target    
-                System.IO.FileStream targetFile = new System.IO.FileStream(dataFile, System.IO.FileMode.Create);
+                targetFile = new System.IO.FileStream(dataFile, System.IO.FileMode.Create);
                 System.IO.Compression.GZipStream decompressor = new System.IO.Compression.GZipStream(sourceFile,
                     System.IO.Compression.CompressionMode.Decompress);
                 byte[] buffer = new byte[1024];
@@ -2926,6 +2947,13 @@ namespace GSconsole
             }
             catch (Exception)
             {
+                // a damaged archive is no data file: the caller imports nothing
+                throw;
+            }
+            finally
+            {
+                if (sourceFile != null) sourceFile.Close();
+                if (targetFile != null) targetFile.Close();
             }
         }
         #endregion pack
@@ -3363,7 +3391,7 @@ namespace GSconsole
         ///<param name="dwLogonProvider">LogonProvider</param>  
         ///<param name="phToken">Returned token</param>  
         /// <returns></returns>  
-        [DllImport("advapi32.dll")]
+        [DllImport("advapi32.dll", SetLastError = true)]
         private static extern bool LogonUser(String lpszUsername, String lpszDomain, 
             String lpszPassword, int dwLogonType, int dwLogonProvider, ref IntPtr phToken);  
 
@@ -3403,12 +3431,14 @@ private const int LOGON32_LOGON_NEW_CREDENTIALS = 9;
                     {
                         Logger.Log(LogEintragTyp.Error, 724, "Error to transfer file.");
                         Logger.Log(LogEintragTyp.Summery, 709, "Error to transfer file.");
-
+                        throw;
                     }
                     finally  
                     {  
                         if (impersonatedUser != null)  
                             impersonatedUser.Undo();  
+                        newID.Dispose();
+                        new Microsoft.Win32.SafeHandles.SafeAccessTokenHandle(tokenHandle).Dispose();
                     }  
                 }  
                 else  
@@ -3422,6 +3452,7 @@ private const int LOGON32_LOGON_NEW_CREDENTIALS = 9;
             {
                 Logger.Log(LogEintragTyp.Error, 691, rm.GetString("gotexceptionfrom") + " transferShare: " + ex.Message.ToString());
                 Logger.Log(LogEintragTyp.Summery, 711, "Error to transfer file.");
+                throw;
             }
         }
         #endregion share
@@ -3550,13 +3581,14 @@ private const int LOGON32_LOGON_NEW_CREDENTIALS = 9;
                 {
                     Logger.Log(LogEintragTyp.Error, 627, "Got webexception from DownloadFileAsync. Error at download: " + GetExceptionMessages(exWeb));
                     Logger.Log(LogEintragTyp.Summery, 705, "Error to download file.");
-
+                    throw;
                 }
 
             catch (Exception ex)
                 {
                     Logger.Log(LogEintragTyp.Error, 628, rm.GetString("gotexceptionfrom") + " DownloadFileAsync: " + GetExceptionMessages(ex));
                     Logger.Log(LogEintragTyp.Summery, 706, "Error to download file.");
+                    throw;
                 }
 
             }

@@ -13,6 +13,7 @@ namespace ADODB
     public class Connection
     {
         internal string user, password;
+        internal bool open;
 
         public string Provider { get; set; }
 
@@ -20,6 +21,25 @@ namespace ADODB
         {
             user = UserID;
             password = Password;
+            open = true;
+        }
+
+        // as ADO: a closed connection runs no command and cannot be closed again
+        public void Close()
+        {
+            Closed.Check(open);
+            open = false;
+        }
+    }
+
+    internal static class Closed
+    {
+        internal static void Check(bool open)
+        {
+            if (!open)
+            {
+                throw new InvalidOperationException("Operation is not allowed when the object is closed.");
+            }
         }
     }
     public class ConnectionClass : Connection { }
@@ -40,6 +60,7 @@ namespace ADODB
 
         public Recordset Execute(out object RecordsAffected, ref object Parameters, int Options)
         {
+            Closed.Check(ActiveConnection.open);
             Match q = Regex.Match(CommandText, @"^\s*SELECT\s+(.+?)\s+FROM\s+'((?:[^']|'')*)'\s*(?:WHERE\s+(.*?))?\s*$",
                 RegexOptions.IgnoreCase | RegexOptions.Singleline);
             if (!q.Success)
@@ -48,7 +69,7 @@ namespace ADODB
             }
             string[] fields = Regex.Split(q.Groups[1].Value.Trim(), @"\s*,\s*");
             AdsPath from = AdsPath.Parse(q.Groups[2].Value.Replace("''", "'"));
-            Recordset rs = new Recordset();
+            Recordset rs = new Recordset { open = true };
             LdapConnection conn = from.Connect(ActiveConnection.user, ActiveConnection.password);
             try
             {
@@ -115,13 +136,22 @@ namespace ADODB
     {
         internal readonly List<Dictionary<string, object>> rows = new List<Dictionary<string, object>>();
         private int position;
+        internal bool open;
 
-        public bool EOF { get { return position >= rows.Count; } }
-        public Fields Fields { get { return new Fields(rows[position]); } }
+        public bool EOF { get { Closed.Check(open); return position >= rows.Count; } }
+        public Fields Fields { get { Closed.Check(open); return new Fields(rows[position]); } }
 
         public void MoveNext()
         {
+            Closed.Check(open);
             position++;
+        }
+
+        public void Close()
+        {
+            Closed.Check(open);
+            open = false;
+            rows.Clear();
         }
     }
     public class RecordsetClass : Recordset { }

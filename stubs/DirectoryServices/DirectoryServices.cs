@@ -302,13 +302,18 @@ namespace System.DirectoryServices
         }
     }
 
-    public class SearchResultCollection : IEnumerable
+    public class SearchResultCollection : IEnumerable, IDisposable
     {
         internal readonly List<SearchResult> results = new List<SearchResult>();
 
         public IEnumerator GetEnumerator()
         {
             return results.GetEnumerator();
+        }
+
+        public void Dispose()
+        {
+            results.Clear();
         }
     }
 
