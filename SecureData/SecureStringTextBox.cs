@@ -23,6 +23,8 @@ namespace SecureData
             ContextMenu = new ContextMenu();
             BorderStyle = BorderStyle.FixedSingle;
             PasswordChar = '*';
+            // no select all, cut, paste or undo: the text only grows and shrinks at its end
+            ShortcutsEnabled = false;
         }
 
         #region Instance Methods (4) 
@@ -36,6 +38,8 @@ namespace SecureData
                 case Keys.Up:
                 case Keys.Right:
                 case Keys.Down:
+                case Keys.Home:
+                case Keys.End:
                 case Keys.Delete:
                     e.Handled = true;
                     break;

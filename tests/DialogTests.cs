@@ -68,6 +68,17 @@ namespace GALsync.Tests
             return captions;
         }
 
+        /// <summary>A key as the window system hands it to the control: key down, its character (if any), key up.</summary>
+        private static void Key(Control control, Keys key, char character = '\0')
+        {
+            MethodInfo wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
+            foreach (int message in character == '\0' ? new[] { 0x100, 0x101 } : new[] { 0x100, 0x102, 0x101 })
+            {
+                wndProc.Invoke(control, new object[] { Message.Create(control.Handle, message, (IntPtr)(message == 0x102 ? character : (int)key), IntPtr.Zero) });
+            }
+            Application.DoEvents();
+        }
+
         private static string Protect(string text)
         {
             return Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(text), null, DataProtectionScope.LocalMachine));
@@ -130,6 +141,25 @@ namespace GALsync.Tests
             Assert.Equal("operator", domain.User);
             Assert.Equal("objects", domain.Selection);
             Assert.Equal("secret", Unprotect(domain.Password));
+        }
+
+        [Fact]
+        public void PasswordBoxStoresWhatItShows()
+        {
+            // Home, then Backspace: the caret stays at the end, the box and the secret lose the same character
+            ConfigFileHandler profile = NewProfile("password", "export");
+            var add = new FrmLdap(profile);
+            add.Show();
+            var box = Get<SecureStringTextBox>(add, "txtLdapPassword");
+            foreach (char c in "secret")
+            {
+                Key(box, (Keys)char.ToUpper(c), c);
+            }
+            Key(box, Keys.Home);
+            Key(box, Keys.Back, '\b');
+            Assert.Equal("*****", box.Text);
+            Click(add, "btnOk", "txtLdapPath", "LDAP://DC=corp,DC=example");
+            Assert.Equal("secre", Unprotect(profile.allDomains().Single().Password));
         }
 
         [Fact]
