@@ -126,6 +126,7 @@ namespace GALsync.Tests
         {
             ConfigFileHandler profile = NewProfile("domains", "export");
             var add = new FrmLdap(profile);
+            Assert.Equal(new[] { "No path" }, Click(add, "btnOk", "txtLdapPath", "   "));
             Get<RadioButton>(add, "rbGroupmembership").Checked = true;
             Click(add, "btnOk", "txtLdapPath", "ldap://DC=corp,DC=example", "txtLdapUser", "admin", "txtLdapPassword", "pw:secret");
             Assert.Same(profile, add.getConfigFile());
@@ -196,6 +197,8 @@ namespace GALsync.Tests
             Assert.Empty(Click(new FrmSMTPConfig(smtp), "btnTest", "txtSubject", subject).Where(c => c != ""));
             string maildir = Path.Combine(Environment.GetEnvironmentVariable("GALSYNC_STATE") ?? "/tmp/galsync", "Maildir", "new");
             Assert.Contains(Directory.GetFiles(maildir), f => File.ReadAllText(f).Contains(subject));
+            // a sender the server refuses (its error has no inner exception): the server's answer is shown
+            Assert.Equal(new[] { "Error" }, Click(new FrmSMTPConfig(smtp), "btnTest", "txtFrom", "j\u00f6rg@corp.example"));
         }
 
         [Fact]
@@ -211,6 +214,8 @@ namespace GALsync.Tests
             Assert.Equal("secret", Unprotect(mailbox.Password));
             // Test reads the mailbox (the Maildir of the SMTP stand-in) through ConfigFileHandler.testMailbox
             Assert.Equal(new[] { "Test" }, Click(new FrmMailbox(mailbox), "btnTest"));
+            // a server name that is no URL: the lookup's error is shown, the mailbox is not read
+            Assert.Equal(new[] { "Error to find the mailbox." }, Click(new FrmMailbox(mailbox), "btnTest", "txtExchangeServer", "exchange01"));
         }
 
         [Fact]

@@ -32,6 +32,8 @@ namespace GALsync.Tests
             public readonly List<string> Boxes = new List<string>();
             /// <summary>What the next file dialog returns.</summary>
             public string PickFile;
+            /// <summary>Answers a dialog in the test's own way (true), or leaves it to PickFile or to be closed.</summary>
+            public Func<Form, bool> Reply;
             private readonly Timer timer = new Timer { Interval = 100 };
 
             /// <param name="profiles">"name:direction" of each profile to create</param>
@@ -107,7 +109,10 @@ namespace GALsync.Tests
                 foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
                 {
                     ComboBox name = All(f).OfType<ComboBox>().FirstOrDefault(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown);
-                    if (name != null && PickFile != null)
+                    if (Reply != null && Reply(f))
+                    {
+                    }
+                    else if (name != null && PickFile != null)
                     {
                         name.Text = PickFile;
                         PickFile = null;
@@ -212,6 +217,24 @@ namespace GALsync.Tests
                 Assert.Equal("partner-secret", Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(
                     g.Get<SecureStringTextBox>("txtSetupADImportLdapPassword").ProtectedText), null, DataProtectionScope.LocalMachine)));
                 Assert.Empty(g.Boxes);
+
+                // a password this machine cannot decrypt (the profile comes from another machine): the user is told
+                var copied = new ConfigFileHandler();
+                copied.loadConfig(g.Profile("partner-import"));
+                LdapDomain domain = copied.getDomain(1);
+                domain.Password = Convert.ToBase64String(new byte[64]);
+                copied.editDomain(domain);
+                copied.saveConfig();
+                g.Choose("listViewSetupProfile", "corp-import");
+                g.Choose("listViewSetupProfile", "partner-import");
+                Assert.Equal(new[] { "Error to load the domain" }, g.Boxes);
+
+                // a profile folder that cannot be read: the user is told
+                g.Boxes.Clear();
+                Directory.Delete(Path.Combine(g.Dir, "Profiles"), true);
+                File.WriteAllText(Path.Combine(g.Dir, "Profiles"), "");
+                g.Click("btnSetupProfileNew");
+                Assert.Equal(new[] { "New profile", "Error to load the profiles" }, g.Boxes);
             }
         }
 
@@ -245,8 +268,24 @@ namespace GALsync.Tests
                 g.Choose("listViewSetupProfile", "corp-import");
                 g.Click("btnSetupControlSecurity");
                 g.Get<RadioButton>("rbSetupSecurityKeysSym").Checked = true;
+                // the dialog's all-files entry lists every file
+                File.WriteAllText(Path.Combine(keys, "notes.txt"), "");
+                string[] listed = null;
+                g.Reply = f =>
+                {
+                    ComboBox types = Gui.All(f).OfType<ComboBox>().FirstOrDefault(c => c.Items.Contains("All Files (*.*)"));
+                    if (types != null && listed == null)
+                    {
+                        types.SelectedItem = "All Files (*.*)";
+                        Application.DoEvents();
+                        listed = Gui.All(f).OfType<ListView>().SelectMany(l => l.Items.Cast<ListViewItem>()).Select(i => i.Text).ToArray();
+                    }
+                    return false;
+                };
                 g.PickFile = Path.Combine(keys, "sym.xml");
                 g.Click("btnSetupSecurityKeySymOpen");
+                g.Reply = null;
+                Assert.Contains("notes.txt", listed);
                 g.Click("btnSave");
                 Assert.Contains("crypt=\"symmetric\">", g.Xml("corp-import"));
                 g.Get<RadioButton>("rbSetupSecurityKeysAsym").Checked = true;
@@ -267,6 +306,8 @@ namespace GALsync.Tests
                 g.Click("btnSetupSecurityKeyAsymOpen");
                 g.Click("btnSave");
                 Assert.Contains("crypt=\"asymmetric\">", g.Xml("corp-export"));
+                // the opened key file is left free
+                File.Open(Path.Combine(keys, "public.xml"), FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
                 string output;
                 GSconsoleRunner.Run(out output, g.Profile("corp-export"));
                 Assert.Contains("EncryptedData", File.ReadAllText(Path.Combine(g.Dir, "Export", "corp-exportData.xml")));
@@ -276,6 +317,66 @@ namespace GALsync.Tests
                 g.Click("btnSave");
                 Assert.Contains("crypt=\"nocrypt\"", g.Xml("corp-export"));
                 Assert.Equal(new[] { "Send key.", "Send key." }, g.Boxes);
+            }
+        }
+
+        [Fact]
+        public void GeneratedKeyIsMailedToThePartner()
+        {
+            using (var g = new Gui("corp-export:export"))
+            {
+                string key = null;
+                string maildir = Path.Combine(Environment.GetEnvironmentVariable("GALSYNC_STATE") ?? "/tmp/galsync", "Maildir", "new");
+                g.Choose("listViewSetupProfile", "corp-export");
+                g.Click("btnSetupControlSecurity");
+                g.Get<RadioButton>("rbSetupSecurityKeysSym").Checked = true;
+                FileStream locked = null;
+                // a new key generated, sent (Yes) with the SMTP settings from the sender; the dialog shown again after a failure is cancelled
+                Func<string, Action, string> send = (from, beforeOk) =>
+                {
+                    string subject = "Key " + Guid.NewGuid().ToString("N");
+                    key = Path.Combine(g.Dir, "Keys", subject.Substring(4) + ".xml");
+                    int dialogs = 0;
+                    g.Boxes.Clear();
+                    g.Reply = f =>
+                    {
+                        if (f.Text == "Send key.")
+                        {
+                            Gui.All(f).OfType<Button>().Single(b => b.Text.Replace("&", "") == "Yes").PerformClick();
+                            return true;
+                        }
+                        if (!(f is FrmSMTPConfig) || dialogs++ > 0)
+                        {
+                            return false;
+                        }
+                        string[] fields = { "txtSmtpHost", "127.0.0.1", "txtFrom", from, "txtTo", "gal@partner.example", "txtSubject", subject };
+                        for (int i = 0; i < fields.Length; i += 2)
+                        {
+                            f.Controls.Find(fields[i], true).Single().Text = fields[i + 1];
+                        }
+                        beforeOk();
+                        Gui.All(f).OfType<Button>().Single(b => b.Name == "btnOk").PerformClick();
+                        return true;
+                    };
+                    g.PickFile = key;
+                    g.Click("btnSetupSecurityKeySymGenerate");
+                    return Directory.GetFiles(maildir).Select(File.ReadAllText).SingleOrDefault(m => m.Contains(subject));
+                };
+
+                string mail = send("gal@corp.example", () => { });
+                Assert.Contains("filename=" + Path.GetFileName(key), mail);
+                Assert.Equal(new[] { "" }, g.Boxes);
+                // the key file is left free once the mail is sent
+                File.Open(key, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
+
+                // a key file that cannot be read: no mail without the key, the user is told
+                Assert.Null(send("gal@corp.example", () => locked = File.Open(key, FileMode.Open, FileAccess.ReadWrite, FileShare.None)));
+                locked.Dispose();
+                Assert.Equal(new[] { "Error", "SMTP" }, g.Boxes);
+
+                // a sender the server refuses (its error has no inner exception): the server's answer is shown
+                Assert.Null(send("j\u00f6rg@corp.example", () => { }));
+                Assert.Equal(new[] { "Error", "SMTP" }, g.Boxes);
             }
         }
 
@@ -342,7 +443,8 @@ namespace GALsync.Tests
                 g.Choose("listViewSetupProfile", "partner-import");
                 g.Click("btnSetupControlAD");
                 Assert.Contains("LDAP://DC=corp,DC=example", g.Get<ListBox>("listboxDomain").Items.Cast<string>());
-                g.Get<TextBox>("txtSetupADImportLdapPath").Text = "LDAP://DC=partner,DC=example";
+                // the path without its LDAP:// prefix: Show adds it
+                g.Get<TextBox>("txtSetupADImportLdapPath").Text = "DC=partner,DC=example";
                 g.Get<TextBox>("txtSetupADImportLdapUser").Text = "CN=admin,DC=partner,DC=example";
                 g.Get<SecureStringTextBox>("txtSetupADImportLdapPassword").ProtectedText = Convert.ToBase64String(
                     ProtectedData.Protect(Encoding.UTF8.GetBytes("secret"), null, DataProtectionScope.LocalMachine));

@@ -406,6 +406,10 @@ namespace GALSync
             {
                 MessageBox.Show("Error to read the public key file '" + fileNamePublicKey + "': " + ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
+            finally
+            {
+                if (sr != null) sr.Close();
+            }
             string xpath = "/xmlconfig/security";
             try
             {
@@ -2668,6 +2672,8 @@ namespace GALSync
                     finally
                     {
                         if (impersonationContext != null) impersonationContext.Undo();
+                        identity.Dispose();
+                        new Microsoft.Win32.SafeHandles.SafeAccessTokenHandle(userHandle).Dispose();
                     }
                 }
                 else
@@ -2716,6 +2722,8 @@ namespace GALSync
                     finally
                     {
                         if (impersonationContext != null) impersonationContext.Undo();
+                        identity.Dispose();
+                        new Microsoft.Win32.SafeHandles.SafeAccessTokenHandle(userHandle).Dispose();
                     }
                 }
                 else
@@ -2737,7 +2745,7 @@ namespace GALSync
         public bool testMailbox(MailboxSettings mailbox)
         {
             string postboxURL = getPostboxURLbySAM(mailbox.LogonName, mailbox.ExchangeServer, mailbox.Username, mailbox.Password, mailbox.Domain);
-            return tryMailbox(postboxURL, mailbox.Username, mailbox.Password, mailbox.Domain);
+            return !String.IsNullOrEmpty(postboxURL) && tryMailbox(postboxURL, mailbox.Username, mailbox.Password, mailbox.Domain);
         }
         public string getPostboxURLbySAM(string strTargetAccount, string strExchangeServer, string strServiceAccount, string strServiceAccountPassword, string pstrDomain)
         {
@@ -2758,9 +2766,10 @@ namespace GALSync
                 strPostboxUrl = mailbox.Inbox;
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 strPostboxUrl = "";
+                MessageBox.Show(ex.Message.ToString(), "Error to find the mailbox.");
             }
             return strPostboxUrl;
         }
@@ -2875,16 +2884,16 @@ namespace GALSync
                     {
                         if (ex.Message.IndexOf("Unable to relay for") > -1)
                         {
-                            MessageBox.Show("The SMTP-Server '" + mailer.Host + "' can not send email to the email address. Unable to relay for: " + ex.InnerException.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            MessageBox.Show("The SMTP-Server '" + mailer.Host + "' can not send email to the email address. Unable to relay for: " + (ex.InnerException ?? ex).ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
                         else
                         {
-                            MessageBox.Show(ex.InnerException.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            MessageBox.Show((ex.InnerException ?? ex).ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
                     }
                     catch (Exception ex)
                     {
-                        MessageBox.Show(ex.InnerException.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show((ex.InnerException ?? ex).ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
 
                 }
@@ -2989,6 +2998,7 @@ namespace GALSync
                         Console.WriteLine(DateTime.Now.ToString());
                         Console.WriteLine("");
                     }
+                    recordset.Close();
                     Console.WriteLine(DateTime.Now.ToString());
 
                     //build the tree from the distinguished names
@@ -3102,6 +3112,7 @@ namespace GALSync
                 {
                     MessageBox.Show("loadAD: " + ex.Message.ToString());
                 }
+                connection.Close();
             }
             catch (Exception ex)
             {

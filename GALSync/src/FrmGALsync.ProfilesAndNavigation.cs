@@ -368,7 +368,7 @@ namespace GALSync
             }
             catch (Exception ex)
             {
-                Console.WriteLine(ex.Message.ToString());
+                MessageBox.Show(ex.Message.ToString(), "Error to load the profiles", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
         public static string GetWindowsDirectoryName()
@@ -658,8 +658,10 @@ namespace GALSync
                     //delete registry
                     try
                     {
-                        RegistryKey registryKey = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"Software\LannoTia\GALsync\Profiles");
-                        registryKey.DeleteValue(configxmlsetup.getProfileName() + configxmlsetup.getDirection());
+                        using (RegistryKey registryKey = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"Software\LannoTia\GALsync\Profiles"))
+                        {
+                            registryKey.DeleteValue(configxmlsetup.getProfileName() + configxmlsetup.getDirection());
+                        }
                     }
                     catch (Exception) { }
                     //call

@@ -213,6 +213,7 @@ namespace GALSync
                         smtpsetup.ShowDialog();
                         smtp = smtpsetup.getSMTP();
                         bool ok = smtpsetup.getOK();
+                        smtpsetup.Dispose();
                         if (smtp != null && ok == true)
                         {
                             bOk = sendMailKeyFile(smtp, securityKeyFile);
@@ -229,12 +230,13 @@ namespace GALSync
         private bool sendMailKeyFile(SMTPMail smtp, string keyFile)
         {
             bool bRet = false;
+            MailMessage email = null;
             try
             {
                 System.Net.Mail.SmtpClient client = new System.Net.Mail.SmtpClient(smtp.SMTPHost.ToString());
 
                 client.DeliveryMethod = SmtpDeliveryMethod.Network;
-                MailMessage email = new MailMessage();
+                email = new MailMessage();
 
                 if (!String.IsNullOrEmpty(smtp.From.ToString()))
                 {
@@ -265,8 +267,11 @@ namespace GALSync
                             email.Attachments.Add(new System.Net.Mail.Attachment(keyFile));
                         }
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
+                        // no key mail without its key
+                        MessageBox.Show("Error to attach the key file '" + keyFile + "': " + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                        return bRet;
                     }
 
                     try
@@ -279,22 +284,31 @@ namespace GALSync
                     {
                         if (ex.Message.IndexOf("Unable to relay for") > -1)
                         {
-                            MessageBox.Show("The SMTP-Server '" + client.Host + "' can not send email to the email address. Unable to relay for: " + ex.InnerException.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                            MessageBox.Show("The SMTP-Server '" + client.Host + "' can not send email to the email address. Unable to relay for: " + (ex.InnerException ?? ex).ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                         }
                         else
                         {
-                            MessageBox.Show(ex.InnerException.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                            MessageBox.Show((ex.InnerException ?? ex).ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                         }
                     }
                     catch (Exception ex)
                     {
-                        MessageBox.Show(ex.InnerException.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                        MessageBox.Show((ex.InnerException ?? ex).ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                     }
                 }
             }
             catch (Exception ex)
             {
                 MessageBox.Show("Wrong SMTP Settings. " + ex.Message.ToString(), "Error to send Message.", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+            }
+            finally
+            {
+                // the message and its attachment release the key file
+                if (email != null)
+                {
+                    email.Attachments.Dispose();
+                    email.Dispose();
+                }
             }
             return bRet;
         }
@@ -560,6 +574,7 @@ namespace GALSync
                     popup.Show();
                     Application.DoEvents();
                     domain.Path = checkLDAPprefix(domain.Path);
+                    txtSetupADImportLdapPath.Text = domain.Path;
                     configxmlsetup.editDomain(domain);
                     loadSetupADImportCheckedTreeView(configxmlsetup.getDomain(1));
                     saveSetupADImportDomain();

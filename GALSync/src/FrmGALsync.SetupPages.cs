@@ -180,9 +180,9 @@ namespace GALSync
 						#endregion
 					}
 				}
-			}catch(Exception)
+			}catch(Exception Ex)
 			{
-				
+				MessageBox.Show(Ex.Message.ToString(),"Error to load the domain",MessageBoxButtons.OK,MessageBoxIcon.Error);
 			}
 			bLoadingDomains = false;
 		}
@@ -488,6 +488,7 @@ namespace GALSync
 						frmSetupEmailServerConfig.ShowDialog();
 						smtp = frmSetupEmailServerConfig.getSMTP();
 						bool ok = frmSetupEmailServerConfig.getOK();
+						frmSetupEmailServerConfig.Dispose();
 						if(smtp != null && ok == true)
 						{
 							success = sendMailKeyFile(smtp, fileName);
@@ -560,6 +561,7 @@ namespace GALSync
 				try
 				{
 				domain.Path = checkLDAPprefix(domain.Path);
+				txtSetupADImportLdapPath.Text = domain.Path;
 				configxmlsetup.editDomain(domain);
 				
 				loadSetupADImportCheckedTreeView(configxmlsetup.getDomain(1));

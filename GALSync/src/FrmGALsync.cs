@@ -181,7 +181,7 @@ namespace GALSync
         private string licContacts = "Trial Version";
         private string licSerialkey = "ooo-ooooo-ooo";
 
-        private string strXmlFilter = "XML-Files (*.xml)|*.xml|All Files (*.*)|*.*)";
+        private string strXmlFilter = "XML-Files (*.xml)|*.xml|All Files (*.*)|*.*";
         private string strGSconsolePath = Path.Combine(Application.StartupPath, "GSconsole.exe");
 
         private string strInitialProfiles = Application.StartupPath + "\\Profiles";
@@ -314,11 +314,11 @@ namespace GALSync
             listViewSetupADExportDomains.Columns.Add("");
             listViewSetupADExportDomains.Columns[0].Width = 25;
             listViewSetupADExportDomains.Columns.Add("LDAP Path");
-            listViewSetupADExportDomains.Columns[1].Width = (lvSetupADExportProperties.Width - 50) / 3;
+            listViewSetupADExportDomains.Columns[1].Width = (listViewSetupADExportDomains.Width - 50) / 3;
             listViewSetupADExportDomains.Columns.Add("Username");
-            listViewSetupADExportDomains.Columns[2].Width = (lvSetupADExportProperties.Width - 50) / 3;
+            listViewSetupADExportDomains.Columns[2].Width = (listViewSetupADExportDomains.Width - 50) / 3;
             listViewSetupADExportDomains.Columns.Add("Password");
-            listViewSetupADExportDomains.Columns[3].Width = (lvSetupADExportProperties.Width - 50) / 3;
+            listViewSetupADExportDomains.Columns[3].Width = (listViewSetupADExportDomains.Width - 50) / 3;
 
             lvSetupADExportProperties.Columns.Add("");
             lvSetupADExportProperties.Columns[0].Width = 25;
@@ -356,9 +356,9 @@ namespace GALSync
                 listViewTestProfile.Columns[3].Width = (listViewTestProfile.Width - 50) * 5 / 8;
 
                 listViewRunProfile.Columns[0].Width = 25;
-                listViewRunProfile.Columns[1].Width = (listViewTestProfile.Width - 50) * 2 / 8;
-                listViewRunProfile.Columns[2].Width = (listViewTestProfile.Width - 50) / 8;
-                listViewRunProfile.Columns[3].Width = (listViewTestProfile.Width - 50) * 5 / 8;
+                listViewRunProfile.Columns[1].Width = (listViewRunProfile.Width - 50) * 2 / 8;
+                listViewRunProfile.Columns[2].Width = (listViewRunProfile.Width - 50) / 8;
+                listViewRunProfile.Columns[3].Width = (listViewRunProfile.Width - 50) * 5 / 8;
 
                 listViewLogProfile.Columns[0].Width = 25;
                 listViewLogProfile.Columns[1].Width = (listViewLogProfile.Width - 50) * 2 / 3;

@@ -42,7 +42,7 @@ namespace GALSync
         /// <summary>Add or edit the domain in the profile.</summary>
         private void btnOk_Click(object sender, EventArgs e)
         {
-            if (string.IsNullOrEmpty(txtLdapPath.Text))
+            if (string.IsNullOrWhiteSpace(txtLdapPath.Text))
             {
                 MessageBox.Show("Please insert LDAP path.", "No path", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
